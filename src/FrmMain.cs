@@ -52,6 +52,7 @@ namespace SelteRio
         private string m_action  = "";
 
         private string m_password   = "";
+        private string m_newPassword = "";
 
         private string m_wsLink     = "cardwsspsnewserver/tordalorWScard.asmx";
         private string m_messageList = "";
@@ -940,6 +941,7 @@ namespace SelteRio
 
                 if (res.Equals("OK"))
                 {
+                    m_password = m_newPassword;
                     if (m_vwUserConfig != null) m_vwUserConfig.BlankPasswords();
 
                     MessageBox.Show("Password Resettata");
@@ -1955,6 +1957,7 @@ namespace SelteRio
                 string enUsername = m_utils.Encrypt(m_username);
                 string enPassword = m_utils.Encrypt(m_password);
                 string encPassword = m_utils.Encrypt(password);
+                m_newPassword = password;
 
                 CreateWebServiceRef();
                 m_service.ChangeUserPasswordCompleted += new tordalorCard.ChangeUserPasswordCompletedEventHandler(ChangeUserPasswordCompleted);
@@ -3082,6 +3085,7 @@ namespace SelteRio
                         {
                             cat1.m_list.Add(cat2);
                             cat2 = null;
+                            cat2Name = "";
                             m_prodList.Add(cat1);
                         }
 
@@ -3278,7 +3282,7 @@ namespace SelteRio
                         parms.Replace("à", "a'").Replace("é", "e'").Replace("è", "e'").Replace("ì", "i'").Replace("ò", "o'").Replace("ù", "u'");
                     string encParms = m_utils.Encrypt(insertedParms.Replace("'", "\\'"));
 
-                    if (!prod.m_noRead.Equals("0") && !prod.m_noRead.Equals("1"))
+                    if (prod.m_noRead.Equals("0") || prod.m_noRead.Equals("1"))
                     {
                         string encVal = m_utils.Encrypt(prod.m_value + "000");
 

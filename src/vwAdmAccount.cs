@@ -343,8 +343,7 @@ namespace SelteRio
             }
         }
         /// <summary>
-        /// This throws if the click leaves no selected item, since nothing guards it. pnUserBonus
-        /// is never made visible here.
+        /// This throws if the click leaves no selected item, since nothing guards it.
         /// </summary>
         private void lvUsers_Click(object sender, EventArgs e)
         {       
@@ -367,6 +366,7 @@ namespace SelteRio
 
             pnUserCredit.Visible = true;
             pnUserMessage.Visible = true;
+            pnUserBonus.Visible = true;
 
             pnReset.Visible = true;
         }

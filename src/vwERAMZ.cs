@@ -61,7 +61,7 @@ namespace SelteRio
 					if(aa[1].Length == 0) tmp += "000";
 					else if(aa[1].Length == 1) tmp += "00";
 					else if(aa[1].Length == 2) tmp += "0";
-					else if(aa[1].Length > 2) tmp = tmp.Substring(0, aa[0].Length+3);
+					else if(aa[1].Length > 2) tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
 
 					tmp = tmp.Replace(",", "");
 				}

@@ -139,7 +139,7 @@ namespace SelteRio {
                         {
                           // The amount is normalised to thousandths with no separator: "12" gives
                           // "12000", "12,5" gives "12500", "12,50" gives "12500", and "12,5678" is
-                          // cut to "12,567" and gives "12567".
+                          // cut to "12,56" and gives "12560".
                           tmp = txEuro.Text;
                           tmp = tmp.Replace(".", ",");
                           if (!tmp.Contains(","))
@@ -150,7 +150,7 @@ namespace SelteRio {
                             // at most two parts.
                             ctmp = tmp.Split(new char[1] { ',' });
                             if (ctmp[0].Length == 0)
-                              tmp += "0";
+                              tmp = "0" + tmp;
                             if (ctmp[1].Length == 0)
                               tmp += "000";
                             else
@@ -162,7 +162,7 @@ namespace SelteRio {
                                  tmp += "0";
                                else
                                  if (ctmp[1].Length > 2)
-                                   tmp = tmp.Substring(0, ctmp[0].Length + 3);
+                                   tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
                               }
 
                             tmp = tmp.Replace(",", "");
@@ -208,7 +208,7 @@ namespace SelteRio {
                 {
                   ctmp = tmp.Split(new char[1] { ',' });
                   if (ctmp[0].Length == 0)
-                    tmp += "0";
+                    tmp = "0" + tmp;
                   if (ctmp[1].Length == 0)
                     tmp += "000";
                   else
@@ -220,7 +220,7 @@ namespace SelteRio {
                        tmp += "0";
                      else
                        if (ctmp[1].Length > 2)
-                         tmp = tmp.Substring(0, ctmp[0].Length + 3);
+                         tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
                     }
 
                   tmp = tmp.Replace(",", "");
@@ -293,7 +293,7 @@ namespace SelteRio {
 
       if (p.Text.Length > 0)
       {
-        if (AccentOK(p.Text).Equals(""))
+        if (!AccentOK(p.Text).Equals(""))
         {
           ok = true;
         }

@@ -97,7 +97,7 @@ namespace SelteRio
                     if (sp[1].Length == 0) val += "000";
                     else if (sp[1].Length == 1) val += "00";
                     else if (sp[1].Length == 2) val += "0";
-                    else if (sp[1].Length > 2) val = val.Substring(0, sp[0].Length + 3);
+                    else if (sp[1].Length > 2) val = val.Substring(0, val.IndexOf(',') + 3) + "0";
                     val = val.Replace(",", "");
                 }
                 m_value = val;

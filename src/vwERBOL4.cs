@@ -63,7 +63,7 @@ namespace SelteRio
             {
                 // The amount is normalised to an integer string with three implied decimals: "12"
                 // becomes "12000", "12,5" becomes "125000" after the comma is removed, and
-                // "12,345" is cut to "12,34" and becomes "1234".
+                // "12,345" is cut to "12,34" and becomes "12340".
                 String n = txEuro.Text;
                 n = n.Replace(".", ",");
 
@@ -72,10 +72,9 @@ namespace SelteRio
                 else
                 {
                     string[] e = n.Split(new char[] { ',' });
-                    // A leading comma such as ",50" gets a zero appended at the end rather than
-                    // the front, which still yields digits only once the comma is removed.
+                    // A leading comma such as ",50" gets a zero integer part.
                     if (e[0].Length == 0)
-                        n = n + "0";
+                        n = "0" + n;
                     if (e[1].Length == 0)
                         n = n + "000";
                     else if (e[1].Length == 1)
@@ -83,7 +82,7 @@ namespace SelteRio
                     else if (e[1].Length == 2)
                         n = n + "0";
                     else if (e[1].Length > 2)
-                        n = n.Substring(0, e[0].Length+3);
+                        n = n.Substring(0, n.IndexOf(',') + 3) + "0";
                     n = n.Replace(",", "");
                 }
 

@@ -76,11 +76,11 @@ namespace SelteRio
             if (txCC.Text.Length < 3) error = "Inserire numero CC";
             else if (txEuro.Text.Length == 0) error = "Inserire importo";
             else if (txTarga.Text.Length < 5 || txTarga.Text.Length > 8) error = "Inserire targa veicolo";
-            else if (txCategoria.Text.ToUpper().Equals("A") && txCategoria.Text.ToUpper().Equals("M")) error = "Per categoria inserire: A = Autoveicolo M = Motoveicolo";
+            else if (!txCategoria.Text.ToUpper().Equals("A") && !txCategoria.Text.ToUpper().Equals("M")) error = "Per categoria inserire: A = Autoveicolo M = Motoveicolo";
             else if (txIntestato.Text.Length == 0) error = "Inserire intestatario";
             else if (!txTipo.Text.ToUpper().Equals("F") && !txTipo.Text.ToUpper().Equals("G")) error = "Per tipo intestatario inserire: F = persona fisica G = persona giuridica";
             else if (txCodFisc.Text.Length == 0) error = "Inserire codice fiscale intestatario";
-            else if (!txScadenza.Text.Equals("MMAAAA") && txScadenza.Text.Length != 6) error = "Inserire scadenza bollo nel formato MMAAAA (M mese A anno)";
+            else if (txScadenza.Text.Equals("MMAAAA") || txScadenza.Text.Length != 6) error = "Inserire scadenza bollo nel formato MMAAAA (M mese A anno)";
             else if (txRiduzione.Text.Equals("")) error = "Inserire riduzione";
             else if (validity < 1) error = "Inserire mesi validita' (dato mancante o non corretto)";
             else if (txImpTas.Text.Equals("")) error = "Inserire importo Tassa";
@@ -269,7 +269,7 @@ namespace SelteRio
             string res = choice.m_choice;
             if (!res.Equals("ERRORE") && !res.Equals(""))
             {
-                txCategoria.Text = res;
+                txCategoria.Text = res.Substring(0, 1);
                 btCategoria.ForeColor = Color.FromArgb(255, 0, 192, 0);
             }
             else

@@ -111,6 +111,7 @@ namespace SelteRio {
             this.txEuro.Size = new Size(203, 36);
             this.txEuro.TabIndex = 3;
             this.txEuro.TextAlign = HorizontalAlignment.Center;
+            this.txEuro.TextChanged += new EventHandler(this.txEuro_TextChanged);
             // 
             // vwERBTK
             // 

@@ -114,7 +114,7 @@ namespace SelteRio
 											});
                                             if (array[0].Length == 0)
                                             {
-                                                text += "0";
+                                                text = "0" + text;
                                             }
                                             if (array[1].Length == 0)
                                             {
@@ -136,7 +136,7 @@ namespace SelteRio
                                                     {
                                                         if (array[1].Length > 2)
                                                         {
-                                                            text = text.Substring(0, array[0].Length + 3);
+                                                            text = text.Substring(0, text.IndexOf(',') + 3) + "0";
                                                         }
                                                     }
                                                 }

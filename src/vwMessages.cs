@@ -102,9 +102,7 @@ namespace SelteRio
                         // The id goes in sub-item 3, which the delete and update handlers read
                         // back.
                         item.SubItems.Add(pars[0]);
-                        // At this point testoLungo holds only the last wrapped piece, so the
-                        // tooltip shows that tail rather than the full text.
-                        item.ToolTipText= testoLungo;
+                        item.ToolTipText = pars[4].Replace("\\\\'", "'");
                         
                         lvMessages.Items.Add(item);
                     }

@@ -124,9 +124,8 @@ namespace SelteRio
                 string amtComm = "";
                 double thePerc = 1.0;
 
-                // theCart must parse as an integer. Integer division truncates before the value
-                // becomes double, so 12345 gives 12, not 12.345; otp_amt is always a whole number.
-                double otp_amt = Convert.ToInt32(theCart) / 1000;
+                // theCart must parse as an integer, in thousandths.
+                double otp_amt = Convert.ToInt32(theCart) / 1000.0;
 
                 // A theAmount of "0" selects a gain and commission fixed per product code; any
                 // other value is read as a percentage of otp_amt. Codes that match no branch keep
@@ -330,13 +329,14 @@ namespace SelteRio
                 }
             }
 
-            // With no rows the summary labels and buttons keep their previous state and text.
+            label1.Text = "Transazioni eseguite: " + cnt + " (di cui " + cntP + " da pagare)";
+            label2.Text = "Valore Transazioni: " + TPString(cartSum) + " Euro (di cui " + TPString(cartSumP) + " Euro da pagare)";
+            label3.Text = "Totale Transazioni: " + TPString(cartSum + sumCommission) + " Euro (di cui " + TPString(sumCommission) + " Euro di commissioni)";
+            label4.Text = "Guadagno derivante: " + sumGain.ToString("0.00") + " Euro";
+
+            // With no rows the summary labels and buttons keep their previous visibility.
             if (lvTransaction.Items.Count > 0)
             {
-                label1.Text = "Transazioni eseguite: " + cnt + " (di cui " + cntP + " da pagare)";
-                label2.Text = "Valore Transazioni: " + TPString(cartSum) + " Euro (di cui " + TPString(cartSumP) + " Euro da pagare)";
-                label3.Text = "Totale Transazioni: " + TPString(cartSum + sumCommission) + " Euro (di cui " + TPString(sumCommission) + " Euro di commissioni)";
-                label4.Text = "Guadagno derivante: " + sumGain.ToString("0.00") + " Euro";
                 label1.Visible = true;
                 label2.Visible = true;
                 label3.Visible = true;

@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace SelteRio
+{
+    static class Program
+    {
+        /// <summary>
+        /// Punto di ingresso dell'applicazione
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // Con un file di configurazione errato il costruttore chiude (e rilascia) la form
+            FrmMain frmMain = new FrmMain();
+            if (!frmMain.IsDisposed) Application.Run(frmMain);
+        }
+    }
+}
