@@ -23,7 +23,7 @@ namespace VPTPlus.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        public readonly Server Service = new Server();
+        public readonly Server Service;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "vptplus-" + Guid.NewGuid().ToString("N"));
         public FrmMain Main;
         /// <summary>Texts of the message boxes shown so far, in order.</summary>
@@ -32,8 +32,9 @@ namespace VPTPlus.Tests
         readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 100 };
         readonly string m_oldDir = Directory.GetCurrentDirectory();
 
-        Kiosk()
+        Kiosk(string seed)
         {
+            Service = seed == null ? new Server() : new Server(seed);
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
@@ -46,23 +47,37 @@ namespace VPTPlus.Tests
             m_timer.Start();
         }
 
-        /// <summary>Runs a test on its own STA thread with a fresh kiosk; start creates and shows FrmMain.</summary>
-        public static void Run(Action<Kiosk> test, bool start = true, int seconds = 90)
+        // Mono posts every async completion to one control made on the first UI thread: so all the
+        // tests run, one after the other, on a single STA thread that lives as long as the process.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> s_jobs = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static Kiosk()
+        {
+            Thread t = new Thread(() => { foreach (Action job in s_jobs.GetConsumingEnumerable()) job(); }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        /// <summary>Runs a test on the UI thread with a fresh kiosk; start creates and shows FrmMain;
+        /// seed is another seed file for the stand-in (default: its cardservice.txt).</summary>
+        public static void Run(Action<Kiosk> test, bool start = true, int seconds = 90, string seed = null)
         {
             Exception error = null;
-            Thread t = new Thread(() =>
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            s_jobs.Add(() =>
             {
-                using (Kiosk k = new Kiosk())
-                    try
+                try
+                {
+                    using (Kiosk k = new Kiosk(seed))
                     {
                         if (start) k.Start();
                         test(k);
                     }
-                    catch (Exception ex) { error = ex; }
+                }
+                catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            if (!t.Join(seconds * 1000)) throw new TimeoutException("the test did not end: a modal form was left open");
+            if (!done.Wait(seconds * 1000)) throw new TimeoutException("the test did not end: a modal form was left open");
             if (error != null) throw new Exception(error.Message, error);
         }
 
