@@ -28,6 +28,8 @@ namespace VPTPlus.Tests
         public FrmMain Main;
         /// <summary>Texts of the message boxes shown so far, in order.</summary>
         public readonly List<string> Messages = new List<string>();
+        /// <summary>Buttons to press on the next message boxes, in order (otherwise they are closed).</summary>
+        public readonly Queue<DialogResult> Replies = new Queue<DialogResult>();
         readonly Queue<KeyValuePair<Type, Action<Form>>> m_answers = new Queue<KeyValuePair<Type, Action<Form>>>();
         readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 100 };
         readonly string m_oldDir = Directory.GetCurrentDirectory();
@@ -110,7 +112,7 @@ namespace VPTPlus.Tests
                 if (f.GetType().FullName.EndsWith("MessageBoxForm"))
                 {
                     Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-                    f.Close();
+                    if (Replies.Count > 0) f.DialogResult = Replies.Dequeue(); else f.Close();
                     return;
                 }
                 if (m_answers.Count > 0 && m_answers.Peek().Key.IsInstanceOfType(f))
