@@ -121,7 +121,7 @@ namespace SelteRio
                 this.MaximumSize      = new System.Drawing.Size(m_deskWidth, m_deskHeight);
 
                 m_appPath = Application.ExecutablePath;
-                int pos = m_appPath.LastIndexOf('\\');
+                int pos = m_appPath.LastIndexOf(Path.DirectorySeparatorChar);
                 m_appPath = m_appPath.Substring(0, pos + 1);
 
                 RegistryKey rkRun = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\AppCompatFlags\\Layers");

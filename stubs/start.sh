@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds if needed, starts the stand-in card service (stubs/CardService) on 127.0.0.1:PORT with
 # --config pointing at the program's folder, so sin.fo names this machine, then starts VPTPlus from
-# that folder (it reads sin.fo, pin.fo, images/ and tickets/ from its working directory).
+# that folder (it reads sin.fo, pin.fo, images/ and tickets/ from its own folder).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 port=${PORT:-8085}

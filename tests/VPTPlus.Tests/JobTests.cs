@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -189,6 +191,7 @@ namespace VPTPlus.Tests
             {
                 k.Login();
                 bool printed = false;
+                ArrayList shown = null;
                 // Deferred: the harness timer does not tick again while an answer runs, and the refusal is a nested message box
                 k.Answer<FrmExecuteRecharge>(f => f.BeginInvoke((Action)(() =>
                 {
@@ -197,7 +200,7 @@ namespace VPTPlus.Tests
                     Kiosk.Get<TextBox>(Kiosk.Get<vwER1>(f, "m_er1"), "txNumber").Text = "3339876543";
                     Kiosk.Click(ok);
                 })));
-                k.Answer<FrmPrint>(f => { printed = true; Kiosk.Get<Button>(f, "btExit").PerformClick(); });
+                k.Answer<FrmPrint>(f => { printed = true; shown = Kiosk.Get<ArrayList>(f, "m_lines"); Kiosk.Get<Button>(f, "btExit").PerformClick(); });
                 Tile(k, "pnExRecharge");
                 Pick(k, "RICARICHE");
                 Pick(k, "TIM");
@@ -207,10 +210,13 @@ namespace VPTPlus.Tests
                 Assert.Equal(151345, k.Service.Credit("mrossi"));
                 string html = File.ReadAllText(Directory.GetFiles(Path.Combine(k.Dir, "tickets"), "*.html").Single());
                 string code = k.Service.Transactions("mrossi").Last().Split(new[] { "|s3p@|" }, StringSplitOptions.None)[5];
-                Assert.Contains("Tabaccheria Rossi", html);
-                Assert.Contains("Numero: 3339876543", html);
-                Assert.Contains("VPTPLUS Code: <br /><b>" + code + "</b>", html);
-                Assert.True(File.Exists(html.Split(new[] { "<img src=\"" }, StringSplitOptions.None)[1].Split('"')[0]));
+                // the barcode image is in the program's folder, named by its whole path, and shown between the ticket's lines
+                string png = html.Split(new[] { "<img src=\"" }, StringSplitOptions.None)[1].Split('"')[0];
+                Assert.Equal(Path.Combine(k.Dir, "tickets"), Path.GetDirectoryName(png));
+                foreach (string l in new[] { "Tabaccheria Rossi", "Numero: 3339876543", "Importo: 10,00 Euro", code }) Assert.Contains(l, shown.OfType<string>());
+                int at = shown.IndexOf(shown.OfType<Image>().Single());
+                Assert.Equal(new Bitmap(png).Size, ((Image)shown[at]).Size);
+                Assert.Equal("VPTPLUS Code:", shown[at + 1]);
             });
         }
 

@@ -1,4 +1,4 @@
-// Test harness: a real FrmMain in a temporary working directory whose sin.fo points at the stand-in
+// Test harness: a real FrmMain run from a temporary program folder whose sin.fo points at the stand-in
 // card service, started in-process on a free 127.0.0.1 port. Modal forms are answered from a WinForms
 // Timer as a user would: message boxes are recorded and closed, other forms are handed to the
 // answers the test queued (FrmLoading closes by itself).
@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using SelteRio;
@@ -42,12 +43,19 @@ namespace VPTPlus.Tests
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             Directory.CreateDirectory(Dir);
+            // The program's folder is that of Application.ExecutablePath, under Mono the first command-line argument
+            string[] args = Environment.GetCommandLineArgs();
+            args[0] = Path.Combine(Dir, "VPTPlus.exe");
+            mono_runtime_set_main_args(args.Length, args);
             Server.WriteConfig(Dir, port);
             Service.Start(port);
             Directory.SetCurrentDirectory(Dir);
             m_timer.Tick += delegate { Tick(); };
             m_timer.Start();
         }
+
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
         // Mono posts every async completion to one control made on the first UI thread: so all the
         // tests run, one after the other, on a single STA thread that lives as long as the process.

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,15 +43,18 @@ namespace VPTPlus.Tests
             return v;
         }
 
-        /// <summary>Runs act (which must not block), answers the FrmPrint it leads to, returns the new ticket's html.</summary>
-        static string Ticket(Kiosk k, Action act)
+        /// <summary>The lines FrmPrint showed for the last ticket.</summary>
+        static ArrayList Shown;
+
+        /// <summary>Runs act (which must not block), answers the FrmPrint it leads to (by default closing it), returns the new ticket's html.</summary>
+        static string Ticket(Kiosk k, Action act, Action<FrmPrint> answer = null)
         {
             Func<string[]> all = () => Directory.GetFiles(Path.Combine(k.Dir, "tickets"), "*.html");
             string[] before = all();
             act();
-            bool shown = false;
-            k.Answer<FrmPrint>(f => { shown = true; f.Close(); });
-            Assert.True(k.Pump(() => shown, 15), "no ticket was shown");
+            Shown = null;
+            k.Answer<FrmPrint>(f => { Shown = Kiosk.Get<ArrayList>(f, "m_lines"); (answer ?? (p => p.Close()))(f); });
+            Assert.True(k.Pump(() => Shown != null, 15), "no ticket was shown");
             return File.ReadAllText(all().Except(before).Single());
         }
 
@@ -102,6 +107,8 @@ namespace VPTPlus.Tests
                 Assert.Contains("<td>TIM 10 Euro</td><td>10,00</td>", report);
                 Assert.Contains("<td>Bollettino premarcato</td><td>125,00</td><td>2,00</td><td>0,20</td><td> - </td><td>" + Unpaid + "</td>", report);
                 Assert.Contains("<td>3331234567</td><td>8000000000033</td>", report);
+                // FrmPrint shows a line a row, its cells apart
+                Assert.Contains(Shown.OfType<string>(), l => l.EndsWith(" | Bollettino premarcato | 125,00 | 2,00 | 0,20 |  -  | " + Unpaid));
             });
         }
 
@@ -208,10 +215,24 @@ namespace VPTPlus.Tests
                 k.Main.Configuration();
                 v = k.View<vwUserConfig>();
                 Kiosk.Get<ComboBox>(v, "cbSize").SelectedItem = "58";
+                // the README's printer, cups-pdf, which .ci/run adds: Stampa then writes the ticket to ~/PDF
+                Assert.Contains("Ticket80", Kiosk.Get<ComboBox>(v, "cbPrinter").Items.Cast<string>());
+                Kiosk.Get<ComboBox>(v, "cbPrinter").SelectedItem = "Ticket80";
                 Kiosk.Click(Kiosk.Get<Panel>(v, "pnPrint"));
                 Assert.Equal("Impostazioni di stampa salvate", k.Messages.Last());
                 Assert.Equal("58", new csUtils().Decrypt(File.ReadAllText(Path.Combine(k.Dir, "pin.fo"))));
-                Assert.Contains("@page {size: 8.5in 8.5in; margin: 0;}", Ticket(k, () => { Search(k); Row(k, 0, "pnPrint"); }));
+                string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                DateTime start = DateTime.Now;
+                Func<string[]> printed = () => Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Where(f => File.GetLastWriteTime(f) >= start).ToArray() : new string[0];
+                Func<string, string> text = pdf =>
+                {
+                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    return p.StandardOutput.ReadToEnd();
+                };
+                Assert.Contains("@page {size: 8.5in 8.5in; margin: 0;}", Ticket(k, () => { Search(k); Row(k, 0, "pnPrint"); },
+                    f => { Kiosk.Get<Button>(f, "btPrint").PerformClick(); f.Close(); }));
+                Assert.True(k.Pump(() => printed().Any(pdf => text(pdf).Contains("Ricarica eseguita\nTIM 10 Euro\nNumero: 3331234567\n")), 30),
+                    "no PDF of the ticket; messages: " + string.Join(" | ", k.Messages));
             });
         }
 
