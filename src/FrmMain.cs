@@ -49,6 +49,7 @@ namespace SelteRio
         private string m_wsUrl   = "";
 
         private bool m_semaphore = true;
+        private bool m_closeAfterLogin = false;
         private string m_action  = "";
 
         private string m_password   = "";
@@ -287,7 +288,8 @@ namespace SelteRio
                         m_password = "";
 
                         MessageBox.Show("Il tuo account è disabilitato. Contattare l'assistenza", "Attenzione");
-                        Close();
+                        m_semaphore = false;
+                        m_closeAfterLogin = true;
                     }
                 }
                 else
@@ -302,7 +304,8 @@ namespace SelteRio
                 File.AppendAllText(fileName, Ex.Message + "\n\n" + Ex.StackTrace);
 
                 MessageBox.Show("Errore software codice: 0300x, contattare assistenza inviando file: " + fileName, "ERR");
-                Close();
+                m_semaphore = false;
+                m_closeAfterLogin = true;
             }
         }
 
@@ -569,6 +572,8 @@ namespace SelteRio
                     error = "Username o password errate";
                 }
                 //--- End form di accesso
+
+                if (m_closeAfterLogin) Close();
             }
             catch (System.Exception)
             {

@@ -84,14 +84,19 @@ namespace VPTPlus.Tests
                 Assert.Equal("Username o password errate", error);
                 Assert.DoesNotContain("Tabaccheria", k.Label("lbGInfoTit"));
             });
-            Kiosk.Run(k =>
-            {
-                k.Answer<FrmLogin>(f => Enter(f, "lbianchi", "bianchi1"));
-                k.Answer<FrmLogin>(f => Kiosk.Get<Button>(f, "btExit").PerformClick());
-                k.Main.Login("");
-                Assert.StartsWith("Il tuo account è disabilitato", Assert.Single(k.Messages));
-                Assert.True(k.Pump(() => !k.Main.Visible));
-            });
+            // a disabled account, and a service that does not answer: the message, then the program ends
+            foreach (string message in new[] { "Il tuo account è disabilitato", "Errore software codice: 0300x" })
+                Kiosk.Run(k =>
+                {
+                    bool again = false;
+                    if (message.StartsWith("Errore")) k.Service.Stop();
+                    k.Answer<FrmLogin>(f => Enter(f, "lbianchi", "bianchi1"));
+                    k.Answer<FrmLogin>(f => { again = true; Kiosk.Get<Button>(f, "btExit").PerformClick(); });
+                    k.Main.Login("");
+                    Assert.StartsWith(message, Assert.Single(k.Messages));
+                    Assert.False(again, "the login form came back");
+                    Assert.True(k.Main.IsDisposed, "the main form is still open");
+                });
         }
 
         [Fact]
