@@ -248,7 +248,8 @@ namespace SelteRio.tordalorCard
         {
             if ((this.DeleteUnesedBarcodeOperationCompleted == null))
                 this.DeleteUnesedBarcodeOperationCompleted = new SendOrPostCallback(this.OnDeleteUnesedBarcodeOperationCompleted);
-            this.InvokeAsync("DeleteUnesedBarcode", new object[] { suffix, barcodes }, this.DeleteUnesedBarcodeOperationCompleted, null);
+            // A state of its own: PrepareTicket's GetSettlement goes out on the same proxy while this call is still out
+            this.InvokeAsync("DeleteUnesedBarcode", new object[] { suffix, barcodes }, this.DeleteUnesedBarcodeOperationCompleted, new object());
         }
 
         private void OnDeleteUnesedBarcodeOperationCompleted(object arg)

@@ -137,6 +137,7 @@ namespace VPTPlus.Tests
                 });
                 Assert.Contains("Pagamento eseguito<br />Bollettino premarcato", paid);
                 Assert.Equal(152345 - 12500, k.Service.Credit("mrossi"));
+                Assert.True(k.Pump(() => k.Label("lbCredito") == "Credito: 1398,45", 10), k.Label("lbCredito"));
                 // DeleteUnesedBarcode: the old code is gone, the new receipt's code replaces it
                 Assert.True(k.Pump(() => !k.Service.Transactions("mrossi").Any(t => t.Contains(Unpaid)), 5), "the old code is still there");
                 Assert.Contains(k.Service.Transactions("mrossi"), t => t.StartsWith("BOL002") && t.Contains("Pagamento eseguito"));
