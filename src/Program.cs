@@ -11,6 +11,8 @@ namespace SelteRio
         [STAThread]
         static void Main()
         {
+            // Importi e date sono letti e scritti nella cultura italiana, per cui il codice e' scritto
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 

@@ -65,6 +65,7 @@ namespace VPTPlus.Tests
         {
             Thread t = new Thread(() => { foreach (Action job in s_jobs.GetConsumingEnumerable()) job(); }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
+            t.CurrentCulture = new System.Globalization.CultureInfo("it-IT"); // as the program's start
             t.Start();
         }
 

@@ -133,12 +133,12 @@ namespace VPTPlus.Tests
                     choose("Motoveicolo"); Kiosk.Get<Button>(v, "btCategoria").PerformClick();
                     choose("Persona Giuridica"); Kiosk.Get<Button>(v, "btTipo").PerformClick();
                     choose("Nessuna"); Kiosk.Get<Button>(v, "btRiduzione").PerformClick();
-                    Set(v, "txTarga", "AB12345", "txCodFisc", "RSSMRA80A01H501U", "txScadenza", "032026", "txValidita", "12", "txImpTas", "120",
+                    Set(v, "txTarga", "AB12345", "txCodFisc", "RSSMRA80A01H501U", "txScadenza", "032026", "txValidita", "12", "txImpTas", "12,5", "txImpSan", "7,25", "txImpInt", "0,50",
                         "txEseguito", "MARIO ROSSI", "txViaPiazza", "VIA ROMA 1", "txCap", "00100", "txLocalita", "ROMA", "txProv", "RM");
                 });
-                AssertSold(k, Start, 12000, "BOL006", "000000000011|s3p|120000|s3p|G|s3p|REGIONE LAZIO|s3p|MARIO ROSSI|s3p|VIA ROMA 1|s3p|00100|s3p|ROMA|s3p|RM" +
-                    "|s3p|00|s3p|AB12345|s3p|RSSMRA80A01H501U|s3p|M|s3p|3|s3p|2026|s3p|12|s3p|120000|s3p|0000|s3p|0000", html,
-                    "Bollo auto", "CC: 000000000011", "Intestatario: REGIONE LAZIO", "Targa: AB12345", "Categoria: M", "Tassa: 120,00 Euro", "Importo: 120,00 Euro");
+                AssertSold(k, Start, 2025, "BOL006", "000000000011|s3p|20250|s3p|G|s3p|REGIONE LAZIO|s3p|MARIO ROSSI|s3p|VIA ROMA 1|s3p|00100|s3p|ROMA|s3p|RM" +
+                    "|s3p|00|s3p|AB12345|s3p|RSSMRA80A01H501U|s3p|M|s3p|3|s3p|2026|s3p|12|s3p|12500|s3p|7250|s3p|500", html,
+                    "Bollo auto", "CC: 000000000011", "Intestatario: REGIONE LAZIO", "Targa: AB12345", "Categoria: M", "Tassa: 12,50 Euro", "Importo: 20,25 Euro");
             });
         }
 

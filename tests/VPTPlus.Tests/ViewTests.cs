@@ -100,7 +100,7 @@ namespace VPTPlus.Tests
                 Assert.Equal("Transazioni eseguite: 3 (di cui 1 da pagare)", Text(v, "label1"));
                 Assert.Equal("Valore Transazioni: 155,00 Euro (di cui 125,00 Euro da pagare)", Text(v, "label2"));
                 Assert.Equal("Totale Transazioni: 157,30 Euro (di cui 2,30 Euro di commissioni)", Text(v, "label3"));
-                Assert.Equal("Guadagno derivante: " + 2.5.ToString("0.00") + " Euro", Text(v, "label4"));
+                Assert.Equal("Guadagno derivante: 2,50 Euro", Text(v, "label4"));
 
                 string report = Ticket(k, () => Later(k, Kiosk.Get<Panel>(v, "pnPrintList")));
                 Assert.Contains("Transazioni eseguite: 3", report);
