@@ -65,7 +65,7 @@ namespace SelteRio
 
 					tmp = tmp.Replace(",", "");
 				}
-				int i = Convert.ToInt32(tmp);
+				long i = Convert.ToInt64(tmp);
 				// 5000 to 500000 thousandths is 5,00 to 500,00 euro.
 				if( i < 5000 || i > 500000) r = "Importo deve essere compreso tra 5,00 e 500,00 Euro";
 				else m_result = txAccount.Text + "|s3p|" + tmp;
@@ -83,7 +83,7 @@ namespace SelteRio
 					for(int i=0; i < rx.Length; i++) {
 						string s = rx[i];
 						if(s.Length == 0) s = "0";
-						Convert.ToInt32(s);
+						Int32.Parse(s, System.Globalization.NumberStyles.None);
 					}
 				}
 				else txValue.Text = "";

@@ -270,7 +270,7 @@ namespace SelteRio {
           {
             string s = ctmp[b];
             if (s.Length == 0) s = "0";
-            Convert.ToInt32(s);
+            Int32.Parse(s, System.Globalization.NumberStyles.None);
           }
         }
         else

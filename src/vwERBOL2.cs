@@ -122,8 +122,9 @@ namespace SelteRio
             while (importo.StartsWith("0"))
                 importo = importo.Substring(1);
             // The amount arrives as cents with leading zeros. For example, "000001234" becomes
-            // "1234" and then "12,34". After the zeros are stripped it must keep at least two
-            // digits, or Insert throws.
+            // "1234" and then "12,34". An amount below one euro is padded back to three digits,
+            // so "000000005" becomes "005" and then "0,05".
+            importo = importo.PadLeft(3, '0');
             importo = importo.Insert(importo.Length-2, ",");
             txEuro.Text = importo;
             txName.Focus();
@@ -142,7 +143,7 @@ namespace SelteRio
                 val = val.Replace(".", ",");
                 string[] sp = val.Split(',');
                 // At most one decimal separator is allowed, with '.' treated as ','.
-                // Convert.ToInt32 is called only so that it throws on non-digits, and the catch
+                // Int32.Parse is called only so that it throws on anything but digits, and the catch
                 // clears the field.
                 if (sp.Length < 3)
                 {
@@ -150,7 +151,7 @@ namespace SelteRio
                     {
                         string s = sp[i];
                         if (s.Length == 0) s = "0";
-                        Convert.ToInt32(s);
+                        Int32.Parse(s, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -276,15 +277,21 @@ namespace SelteRio
             // characters fail.
             if (ci.Length < 3)
                 return result;
-            // Convert.ToInt64 throws on a non-digit prefix. With txCI limited to 18 characters,
-            // the prefix has at most 16 digits, which fits in a long.
-            long lparte1 = Convert.ToInt64(ci.Substring(0, ci.Length - 2));
-            
-            // The check digits are the last two digits and must equal the rest of the code taken
-            // as a number modulo 93. For example, "10007" passes because 100 % 93 = 7.
-            int ncicalc = (int)(lparte1 % 93);
-            int ncin = Convert.ToInt32(ci.Substring(ci.Length - 2));
-            result = (ncicalc == ncin);
+            // Convert.ToInt64 throws on a non-digit prefix, and such a code is refused. With txCI
+            // limited to 18 characters, the prefix has at most 16 digits, which fits in a long.
+            try
+            {
+                long lparte1 = Convert.ToInt64(ci.Substring(0, ci.Length - 2));
+
+                // The check digits are the last two digits and must equal the rest of the code
+                // taken as a number modulo 93. For example, "10007" passes because 100 % 93 = 7.
+                int ncicalc = (int)(lparte1 % 93);
+                int ncin = Convert.ToInt32(ci.Substring(ci.Length - 2));
+                result = (ncicalc == ncin);
+            }
+            catch (FormatException)
+            {
+            }
             return result;
         }
 

@@ -223,7 +223,7 @@ namespace SelteRio
                         string d = euro[i];
                         if (d.Length == 0)
                             d = "0";
-                        int n = Convert.ToInt32(d);
+                        int n = Int32.Parse(d, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -438,12 +438,19 @@ namespace SelteRio
             // The code is valid when the last two digits equal the remaining leading digits mod
             // 93. For example, in "12330" the leading part is 123, and 123 % 93 = 30, which
             // matches the trailing "30". MaxLength 17 leaves at most 15 leading digits, so the
-            // value always fits in a long. number_TextChanged keeps the field to digits only, so
-            // the conversion sees just digits.
-            long n = Convert.ToInt64(ci.Substring(0, ci.Length - 2));
-            int mod = (int)(n % 93);
-            int ar = Convert.ToInt32(ci.Substring(ci.Length - 2));
-            return (mod == ar);
+            // value always fits in a long. number_TextChanged checks only the last character, so
+            // a letter typed inside the code reaches the conversion and the code is refused.
+            try
+            {
+                long n = Convert.ToInt64(ci.Substring(0, ci.Length - 2));
+                int mod = (int)(n % 93);
+                int ar = Convert.ToInt32(ci.Substring(ci.Length - 2));
+                return (mod == ar);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
     }
 } 

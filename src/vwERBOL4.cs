@@ -123,7 +123,7 @@ namespace SelteRio
                         // An empty group, as in "12," while typing, counts as zero so that the
                         // partial entry is accepted.
                         if (h.Length == 0) h = "0";
-                        int.Parse(h);
+                        int.Parse(h, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -318,12 +318,20 @@ namespace SelteRio
 
             String start = ci.Substring(0, ci.Length - 2);
             // The body is at most 15 digits because the box holds 17 characters, so it fits in a
-            // long; the digits-only filter on typing keeps this conversion from seeing letters.
-            long ilstart = Convert.ToInt64(start);
-            int divid = (int)(ilstart % 93);
-            int toVerify = Convert.ToInt32(ci.Substring(ci.Length - 2));
+            // long; the filter on typing checks only the last character, so a code with a letter
+            // inside fails the conversion and is refused.
+            try
+            {
+                long ilstart = Convert.ToInt64(start);
+                int divid = (int)(ilstart % 93);
+                int toVerify = Convert.ToInt32(ci.Substring(ci.Length - 2));
 
-            return divid == toVerify;
+                return divid == toVerify;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -376,7 +376,7 @@ namespace SelteRio
                     {
                         string value = test[i];
                         if (value.Length == 0) value = "0";
-                        Convert.ToInt32(value);
+                        Int32.Parse(value, System.Globalization.NumberStyles.None);
                     }
                 }
                 else txEuro.Text = "";

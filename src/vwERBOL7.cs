@@ -92,7 +92,7 @@ namespace SelteRio {
             try {
                 string[] w_num = this.txEuro.Text.Replace(".", ",").Split(',');
                 if(w_num.Length < 3) {
-                    foreach(string w_s in w_num) Convert.ToInt32(w_s.Length == 0 ? "0" : w_s);
+                    foreach(string w_s in w_num) Int32.Parse(w_s.Length == 0 ? "0" : w_s, System.Globalization.NumberStyles.None);
                 }
                 else this.txEuro.Text = "";
             }

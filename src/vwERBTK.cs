@@ -74,7 +74,7 @@ namespace SelteRio {
                     for(int w_i = 0; w_i < w_num.Length; w_i++) {
                         string w_v = w_num[w_i];
                         if(w_v.Length == 0) w_v = "0";
-                        Convert.ToInt32(w_v);
+                        Int32.Parse(w_v, System.Globalization.NumberStyles.None);
                     }
                 }
                 else

@@ -204,7 +204,7 @@ namespace SelteRio
                         {
                             value = "0";
                         }
-                        Convert.ToInt32(value);
+                        Int32.Parse(value, System.Globalization.NumberStyles.None);
                     }
                 }
                 else

@@ -139,7 +139,7 @@ namespace SelteRio {
                     for(int w_i = 0; w_i < w_num.Length; w_i++) {
                         string w_v = w_num[w_i];
                         if(w_v.Length == 0) w_v = "0";
-                        Convert.ToInt32(w_v);
+                        Int32.Parse(w_v, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -154,13 +154,17 @@ namespace SelteRio {
             this.txCC.Select(0, 0);
         }
         /// <summary>
-        /// Shared by the name and tax-code boxes. Writing Text re-raises this event, and the caret
-        /// is moved to the end because assigning Text resets it.
+        /// Shared by the name and tax-code boxes. Only a rejected character rewrites Text, which
+        /// re-raises this event, and then the caret is moved to the end because assigning Text
+        /// resets it.
         /// </summary>
         private void text_TextChanged(object sender, EventArgs e) {
             TextBox w_txt = (TextBox)sender;
-            w_txt.Text = this.DigitOK(w_txt.Text);
-            w_txt.SelectionStart = w_txt.Text.Length;
+            string w_valid = this.DigitOK(w_txt.Text);
+            if(!w_valid.Equals(w_txt.Text)) {
+                w_txt.Text = w_valid;
+                w_txt.SelectionStart = w_txt.Text.Length;
+            }
         }
         /// <summary>
         /// Only the last character is checked, so this assumes characters are typed one at a time

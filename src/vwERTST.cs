@@ -151,7 +151,7 @@ namespace SelteRio
                             temp = "0";
                         // Only called for the exception it throws on non-numeric text; the result
                         // is not used.
-                        Convert.ToInt32(temp);
+                        Int32.Parse(temp, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -173,9 +173,14 @@ namespace SelteRio
             // Assigning Text fires this handler again; the second pass finds a valid last
             // character and leaves the text unchanged.
             TextBox tb = (TextBox)sender;
-            tb.Text = DigitOK(tb.Text);
-            // Moves the caret to the end, because resetting Text moves it back to the start.
-            tb.SelectionStart = tb.Text.Length;
+            string valid = DigitOK(tb.Text);
+            // Only a rejected character moves the caret to the end, because resetting Text moves
+            // it back to the start; otherwise it stays where the user is typing.
+            if (!valid.Equals(tb.Text))
+            {
+                tb.Text = valid;
+                tb.SelectionStart = tb.Text.Length;
+            }
 
         }
 

@@ -116,6 +116,31 @@ namespace VPTPlus.Tests
             }, start: false);
         }
 
+        [Fact]
+        public void EntryViews_RefuseCodeWithLetterInside_AmountOutOfRange_TakeBarcodeCents()
+        {
+            Kiosk.Run(k =>
+            {
+                using (Form host = new Form())
+                {
+                    var views = Views(host);
+                    vwERBOL3 rav = Fill(new vwERBOL3(""), "txEuro=80", "txCRAV=12a330", "txName=MARIO", "txSurname=ROSSI");
+                    host.Controls.Add(rav);
+                    // the typing filter checks only the last character, so the letter stays and the code is refused
+                    Assert.Equal("12a330", Kiosk.Get<TextBox>(rav, "txCRAV").Text);
+                    Assert.Equal("Codice RAV Errato", IsOk(rav));
+                    Assert.Equal("Codice MAV Errato", IsOk(Fill(views[2].Item1, "txCMAV=12a330")));
+                    Assert.Equal("Codice Identificativo Errato", IsOk(Fill(views[1].Item1, "txCI=10a07")));
+                    Assert.Equal("Importo deve essere compreso tra 5,00 e 500,00 Euro", IsOk(Fill(views[3].Item1, "txValue=3000000")));
+
+                    // BOL002's barcode: five cents
+                    vwERBOL2 bol2 = (vwERBOL2)views[1].Item1;
+                    bol2.SetBarcode("000123456789012", "000000005", "10007", "896");
+                    Assert.Equal("0,05", Kiosk.Get<TextBox>(bol2, "txEuro").Text);
+                }
+            }, start: false);
+        }
+
         /// <summary>Sells a product from its tile through FrmExecuteRecharge and returns what the
         /// stand-in recorded last: product, value, first line of the receipt.</summary>
         static string Sell(Kiosk k, string code, Action<FrmExecuteRecharge> fill)
