@@ -10,6 +10,9 @@ namespace SelteRio
             {
                 components.Dispose();
             }
+            // The product image loaded from images/ is released with the form.
+            if (disposing && (pnLevel3.BackgroundImage != null))
+                pnLevel3.BackgroundImage.Dispose();
             base.Dispose(disposing);
         }
 

@@ -257,6 +257,7 @@ namespace SelteRio
                         }
                         m_semaphore            = false;
 
+                        m_service.GetSettlementCompleted -= new GetSettlementCompletedEventHandler(GetSettlementCompleted);
                         m_service.GetSettlementCompleted += new GetSettlementCompletedEventHandler(GetSettlementCompleted);
 
                         string enUsername = m_utils.Encrypt(m_username);
@@ -604,6 +605,11 @@ namespace SelteRio
                         string[] det = res.Split(new string[]{"|s3p@|"}, StringSplitOptions.None);
 
                         string pos = ProductPosition(det[0]);
+                        if (pos.Equals(""))
+                        {
+                            MessageBox.Show("Prodotto non disponibile", "Attenzione");
+                            return;
+                        }
 
                         Release();
                         pnAction.Controls.Clear();
@@ -2104,6 +2110,7 @@ namespace SelteRio
                 string enUsername = m_utils.Encrypt(m_username);
                 string enPassword = m_utils.Encrypt(m_password);
 
+                m_service.GetSettlementCompleted -= new tordalorCard.GetSettlementCompletedEventHandler(GetSettlementCompleted);
                 m_service.GetSettlementCompleted += new tordalorCard.GetSettlementCompletedEventHandler(GetSettlementCompleted);
                 m_service.GetSettlementAsync(suffix, enUsername, enPassword);
             }
@@ -2596,6 +2603,7 @@ namespace SelteRio
                     string encUsername = m_utils.Encrypt(m_username);
                     string encPassword = m_utils.Encrypt(m_password);
 
+                    m_service.GetSettlementCompleted -= new tordalorCard.GetSettlementCompletedEventHandler(GetSettlementCompleted);
                     m_service.GetSettlementCompleted += new tordalorCard.GetSettlementCompletedEventHandler(GetSettlementCompleted);
                     m_service.GetSettlementAsync(suffix, encUsername, encPassword);
                 }
@@ -2896,18 +2904,12 @@ namespace SelteRio
 
                     string url = string.Format("http://chart.apis.google.com/chart?cht=qr&chs={1}x{2}&chl={0}", qrcode, "200", "200");
 
-                    WebResponse response = null;
-                    Stream remoteStream = null;
-                    StreamReader readStream = null;
                     WebRequest request = WebRequest.Create(url);
-                    response = request.GetResponse();
-                    remoteStream = response.GetResponseStream();
-                    readStream = new StreamReader(remoteStream);
-                    System.Drawing.Image img = System.Drawing.Image.FromStream (remoteStream);
-                    img.Save(localName);
-                    response.Close();
-                    remoteStream.Close();
-                    readStream.Close();
+                    using (WebResponse response = request.GetResponse())
+                    using (Stream remoteStream = response.GetResponseStream())
+                    using (StreamReader readStream = new StreamReader(remoteStream))
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream (remoteStream))
+                        img.Save(localName);
 
                     fileName = localName;
                 }
@@ -3127,6 +3129,7 @@ namespace SelteRio
             catch (System.Exception)
             {
                 m_prodList.Clear();
+                ok = false;
             }
             return ok;
         }
@@ -3640,6 +3643,7 @@ namespace SelteRio
         private void tmCredit_Tick(object sender, EventArgs e)
         {
             tmCredit.Stop();
+            m_service.GetSettlementCompleted -= new GetSettlementCompletedEventHandler (GetSettlementCompleted);
             m_service.GetSettlementCompleted += new GetSettlementCompletedEventHandler (GetSettlementCompleted);
             string encUsername = m_utils.Encrypt (m_username);
             string encPassword = m_utils.Encrypt (m_password);

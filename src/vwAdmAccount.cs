@@ -31,26 +31,25 @@ namespace SelteRio
 
                 // Only s1 is tested for a dd/MM/yyyy date shape. If it matches, both texts are
                 // rearranged to yyyyMMdd plus time, so a plain string compare orders them by date.
-                // For example, "05/03/2021 10:00" becomes "2021030510:00".
+                // For example, "05/03/2021 10:00" becomes "20210305 10:00", and a date without
+                // its time becomes "20210305".
                 if (s1.IndexOf('/') == 2)
                 {
-                    // If either text is shorter than the date layout, Substring throws. The
-                    // exception is swallowed and whatever was rearranged so far is compared as is.
-                    // When only s1 was rewritten, a date ends up compared against raw text.
+                    // If either text is shorter than the date, Substring throws. The exception is
+                    // swallowed before either text is rewritten, so both are compared as they are.
                     try
                     {
                         string d1 = s1.Substring(0, 2);
                         string m1 = s1.Substring(3, 2);
                         string y1 = s1.Substring(6, 4);
-                        string t1 = s1.Substring(11);
-
-                        s1 = y1 + m1 + d1 + t1;
+                        string t1 = s1.Substring(10);
 
                         string d2 = s2.Substring(0, 2);
                         string m2 = s2.Substring(3, 2);
                         string y2 = s2.Substring(6, 4);
-                        string t2 = s2.Substring(11);
+                        string t2 = s2.Substring(10);
 
+                        s1 = y1 + m1 + d1 + t1;
                         s2 = y2 + m2 + d2 + t2;
                     }
                     catch (Exception ex)
@@ -88,15 +87,14 @@ namespace SelteRio
                         string d1 = s1.Substring(0, 2);
                         string m1 = s1.Substring(3, 2);
                         string y1 = s1.Substring(6, 4);
-                        string t1 = s1.Substring(11);
-
-                        s1 = y1 + m1 + d1 + t1;
+                        string t1 = s1.Substring(10);
 
                         string d2 = s2.Substring(0, 2);
                         string m2 = s2.Substring(3, 2);
                         string y2 = s2.Substring(6, 4);
-                        string t2 = s2.Substring(11);
+                        string t2 = s2.Substring(10);
 
+                        s1 = y1 + m1 + d1 + t1;
                         s2 = y2 + m2 + d2 + t2;
                     }
                     catch (Exception ex)

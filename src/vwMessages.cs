@@ -194,7 +194,8 @@ namespace SelteRio
             try
             {
                 string timestamp = lvMessages.SelectedItems[0].SubItems[1].Text;
-                string subject = lvMessages.SelectedItems[0].SubItems[2].Text;
+                // The tooltip holds the text as stored; sub-item 2 shows it wrapped.
+                string subject = lvMessages.SelectedItems[0].ToolTipText;
                 string id = lvMessages.SelectedItems[0].SubItems[3].Text;
                 // The image index converts back to the priority level, as the inverse of the
                 // mapping in LoadMessages. A row without an icon gives 0.
@@ -211,9 +212,9 @@ namespace SelteRio
                 frm.Dispose();
                 frm = null;
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-                
+                MessageBox.Show(Ex.Message, "Contattare il supporto tecnico");
             }
         }
 

@@ -71,6 +71,12 @@ namespace SelteRio
             {
                 this.components.Dispose();
             }
+            // The tiles' images, loaded from images/, are released with the view.
+            if (disposing)
+            {
+                foreach (Control c in base.Controls)
+                    if (c.BackgroundImage != null) c.BackgroundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -232,10 +232,11 @@ namespace SelteRio
                         double comm = Double.Parse(theAmount, System.Globalization.CultureInfo.InvariantCulture);
                         thePerc = otp_amt / 100 * comm;
                         amtComm = thePerc.ToString("0.00");
-                        // The gain is a tenth of the value, e.g. otp_amt 50 gives "5.00" in a
-                        // dot-decimal culture. That string then goes through the comma-stripping
-                        // sum below.
-                        amtGain = (otp_amt / 10).ToString("0.00");
+                        // The gain is a tenth of the value, written with a decimal comma like
+                        // the fixed gains above, e.g. otp_amt 50 gives "5,00" whatever the
+                        // machine culture. That string then goes through the comma-stripping sum
+                        // below.
+                        amtGain = (otp_amt / 10).ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("it-IT"));
                     }
                     else
                     {
@@ -441,7 +442,7 @@ namespace SelteRio
             labels += "<b>" + m_period + "</b><br /><br />";
             labels += label1.Text + "<br />";
             labels += label2.Text + "<br />";
-            labels += "<b>" + label3.Text + "<br />";
+            labels += "<b>" + label3.Text + "</b><br />";
             labels += "<b>" + label4.Text + "</b><br /><br />";
 
             // The raw records are passed, not the filtered rows, together with the selection flag.
@@ -525,16 +526,15 @@ namespace SelteRio
 
         /// <summary>
         /// This formats a value held in hundredths with a comma before the last two digits, e.g.
-        /// 1234 gives "12,34". Zero becomes "000" so the result is "0,00". A value of 1 to 99 has
-        /// fewer than three digits and makes Insert throw, and a negative value puts the comma
-        /// after the minus sign.
+        /// 1234 gives "12,34". A value under 100 is padded to three digits, so 0 gives "0,00" and
+        /// 50 gives "0,50". A negative value puts the comma after the minus sign.
         /// </summary>
         private string TPString(int value)
         {
             string tmp = "" + value;
 
-            if (tmp.Equals("0"))
-                tmp = "000";
+            if (tmp.Length < 3)
+                tmp = tmp.PadLeft(3, '0');
 
             int len = tmp.Length;
             return tmp.Insert(len - 2, ",");
