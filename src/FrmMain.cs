@@ -63,7 +63,7 @@ namespace SelteRio
 
         private string m_printerSize = "A4";
 
-        private object m_object     = null;
+        private csProd m_prod       = null;
         private ArrayList m_toDownload     = null;
 
         //Classes
@@ -276,11 +276,11 @@ namespace SelteRio
 
                             System.DateTime date = System.DateTime.Now;
                             date = date.AddDays(1);
-                            string str = date.ToString("yyyy-MM-dd");
+                            string fromDate = date.ToString("yyyy-MM-dd");
                             date = System.DateTime.Now;
                             date = date.AddDays(1);
 
-                            SearchTransaction(str, date.ToString("yyyy-MM-dd"));
+                            SearchTransaction(fromDate, date.ToString("yyyy-MM-dd"));
                         }
                     }
                     else
@@ -331,7 +331,7 @@ namespace SelteRio
             }
             catch (Exception Ex)
             {
-                string str1 = Ex.Message;
+                string message = Ex.Message;
             }
         }
 
@@ -621,16 +621,16 @@ namespace SelteRio
 
                         m_vwRecharge1 = new vwRechargeBig(this, pnAction.Size, 1, m_prodList);
 
-                        csCat c1 = (csCat)m_prodList[pos1];
-                        m_vwRecharge2 = new vwRechargeBig(this, pnAction.Size, 2, c1.m_list);
+                        csCat category = (csCat)m_prodList[pos1];
+                        m_vwRecharge2 = new vwRechargeBig(this, pnAction.Size, 2, category.m_list);
 
-                        csCat c2 = (csCat)c1.m_list[pos2];
-                        m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, c2.m_list);
+                        csCat subCategory = (csCat)category.m_list[pos2];
+                        m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, subCategory.m_list);
 
                         pnAction.Controls.Add(m_vwRecharge3);
 
                         m_action = "ER";
-                        m_object = (csProd)c2.m_list[pos3];
+                        m_prod = (csProd)subCategory.m_list[pos3];
                         m_parms = det[4];
                         tmAction.Start();
                     }
@@ -1368,16 +1368,13 @@ namespace SelteRio
                     m_vwAdmAccount.m_ustr = frmAdmUser.m_ustr;
                     m_vwAdmAccount.m_dstr = frmAdmUser.m_dstr;
 
-                    string u = frmAdmUser.m_ustr.Replace("'", "\\'");
-                    string d = frmAdmUser.m_dstr.Replace("'", "\\'");
-
-                    string enInst = m_utils.Encrypt (frmAdmUser.m_ustr.Split('#')[0]);
-                    string encUst = m_utils.Encrypt (u);
-                    string endUst = m_utils.Encrypt (d);
+                    string enUstr    = m_utils.Encrypt (frmAdmUser.m_ustr.Split('#')[0]);
+                    string enUuser   = m_utils.Encrypt (frmAdmUser.m_ustr.Replace("'", "\\'"));
+                    string enUdesc   = m_utils.Encrypt (frmAdmUser.m_dstr.Replace("'", "\\'"));
 
                     CreateWebServiceRef();
                     m_service.UpdateUserCompleted += new tordalorCard.UpdateUserCompletedEventHandler(UpdateUserCompleted);
-                    m_service.UpdateUserAsync(suffix, enInst, encUst, endUst);
+                    m_service.UpdateUserAsync(suffix, enUstr, enUuser, enUdesc);
 
                     frmLoading = new FrmLoading("Attendere la risposta del server");
                     frmLoading.ShowDialog();
@@ -1406,11 +1403,11 @@ namespace SelteRio
             {
                 string enUsername = m_utils.Encrypt(m_username);
                 string enPassword = m_utils.Encrypt(m_password);
-                string endUst = m_utils.Encrypt (parms);
+                string encParms = m_utils.Encrypt (parms);
 
                 CreateWebServiceRef();
                 m_service.UserSettlementCompleted += new tordalorCard.UserSettlementCompletedEventHandler(UserSettlementCompleted);
-                m_service.UserSettlementAsync(suffix, enUsername, enPassword, endUst);
+                m_service.UserSettlementAsync(suffix, enUsername, enPassword, encParms);
 
                 frmLoading = new FrmLoading("Attendere la risposta del server");
                 frmLoading.ShowDialog();
@@ -1499,8 +1496,8 @@ namespace SelteRio
             {
                 CreateWebServiceRef();
 
-                string idleinetit = id + "#" + level + "#" + title + "#" + subtitle;
-                string enDati = m_utils.Encrypt(idleinetit);
+                string dati = id + "#" + level + "#" + title + "#" + subtitle;
+                string enDati = m_utils.Encrypt(dati);
 
                 m_service.UpdateMessageCompleted += new tordalorCard.UpdateMessageCompletedEventHandler(UpdateMessageCompleted);
                 m_service.UpdateMessageAsync(suffix, enDati);
@@ -1690,8 +1687,8 @@ namespace SelteRio
             int pos2 = Convert.ToInt32(position[1]);
             int pos3 = Convert.ToInt32(position[2]);
 
-            csCat c1 = (csCat)m_prodList[pos1];
-            csCat c2 = (csCat)c1.m_list[pos2];
+            csCat category = (csCat)m_prodList[pos1];
+            csCat subCategory = (csCat)category.m_list[pos2];
 
             m_action = "ER";
 
@@ -1705,7 +1702,7 @@ namespace SelteRio
                     m_action = "RR";
             }
 
-            m_object = (csProd)c2.m_list[pos3];
+            m_prod = (csProd)subCategory.m_list[pos3];
             m_parms = detailin;
 
             tmAction.Start();
@@ -1822,16 +1819,16 @@ namespace SelteRio
         {
             for (int i = 0; i < m_prodList.Count; i++)
             {
-                csCat c = (csCat)m_prodList[i];
+                csCat category = (csCat)m_prodList[i];
 
-                for (int j = 0; j < c.m_list.Count; j++)
+                for (int j = 0; j < category.m_list.Count; j++)
                 {
-                    csCat c2 = (csCat)c.m_list[j];
+                    csCat subCategory = (csCat)category.m_list[j];
 
-                    if (c2.m_name.Equals(choice))
+                    if (subCategory.m_name.Equals(choice))
                     {
                         if (m_vwRecharge3 != null) m_vwRecharge3.Dispose();
-                        m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, c2.m_list);
+                        m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, subCategory.m_list);
 
                         m_vwRecharge2.m_choice = m_vwRecharge1.m_choice;
                         m_vwRecharge3.m_choice = m_vwRecharge2.m_choice;
@@ -1839,7 +1836,7 @@ namespace SelteRio
                         pnAction.Controls.Clear();
                         pnAction.Controls.Add(m_vwRecharge3);
                     
-                        if (c2.m_list.Count > 16)
+                        if (subCategory.m_list.Count > 16)
                         {
                             pnAction.AutoScroll = false;
                             pnAction.AutoScroll = true;
@@ -1856,23 +1853,22 @@ namespace SelteRio
         {
             for (int i = 0; i < m_prodList.Count; i++)
             {
-                csCat c = (csCat)m_prodList[i];
+                csCat category = (csCat)m_prodList[i];
 
-                for (int j = 0; j < c.m_list.Count; j++)
+                for (int j = 0; j < category.m_list.Count; j++)
                 {
-                    csCat c2 = (csCat)c.m_list[j];
+                    csCat subCategory = (csCat)category.m_list[j];
 
-                    for (int k = 0; k < c2.m_list.Count; k++)
+                    for (int k = 0; k < subCategory.m_list.Count; k++)
                     {
-                        csProd c3 = (csProd)c2.m_list[k];
+                        csProd prod = (csProd)subCategory.m_list[k];
 
-                        if (c3.m_name.Equals(choice))
+                        if (prod.m_name.Equals(choice))
                         {
-                            string[] webdets = c3.m_descript.Split(new string[] { "===" }, StringSplitOptions.None);
+                            string[] webdets = prod.m_descript.Split(new string[] { "===" }, StringSplitOptions.None);
                             if (webdets.Length == 2)
                             {
-                                string f = webdets[1];
-                                ShowBrowser(f);
+                                ShowBrowser(webdets[1]);
                             }
                             else
                             {
@@ -1881,7 +1877,7 @@ namespace SelteRio
 
                                 m_action = "ER";
                                 m_parms = "";
-                                m_object = c3;
+                                m_prod = prod;
 
                                 tmAction.Start();
                             }
@@ -2230,16 +2226,16 @@ namespace SelteRio
                 code += m_printHeader;
                 code += "<br />";
 
-                string[] par0 = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
-                if (par0.Length < 2)
+                string[] parts = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length < 2)
                 {
                     code += "<h3>ATTENZIONE: ERRORE DI SISTEMA<h3/>";
                 }
-                else if (m_object != null)
+                else if (m_prod != null)
                 {
-                    csProd prod = (csProd)m_object;
+                    csProd prod = m_prod;
 
-                    string[] res = par0[1].Replace ("\\'", "'").Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] res = parts[1].Replace ("\\'", "'").Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
 
                     code += "PROMEMORIA DI ACQUISTO<br />";
                     code += "Prodotto: " + prod.m_descript + "<br />";
@@ -2367,16 +2363,16 @@ namespace SelteRio
 
                     code += "GRAZIE E ARRIVEDERCI<br /><br />";
 
-                    if (par0.Length == 3)
+                    if (parts.Length == 3)
                     {
                         BarcodeLib.Barcode barcode = new BarcodeLib.Barcode();
                         barcode.Height = (int)(barcode.Height * 0.3);
                         barcode.Width = barcode.Width;
-                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, par0[2]);
+                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, parts[2]);
                         barcode.IncludeLabel = true;
                         barcode.SaveImage(fileName + ".png", BarcodeLib.SaveTypes.PNG);
                         code += "<img src=\"" + fileName + ".png\">";
-                        code += "<br />VPTPLUS Code: <br /><b>" + par0[2] + "</b>";
+                        code += "<br />VPTPLUS Code: <br /><b>" + parts[2] + "</b>";
                     }
                 }
                 code += "</font>";
@@ -2403,9 +2399,9 @@ namespace SelteRio
         {
             try
             {
-                if (m_object != null)
+                if (m_prod != null)
                 {
-                    csProd prod = (csProd)m_object;
+                    csProd prod = m_prod;
 
                     string[] res = execRes.Replace ("\\'", "'").Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -2626,20 +2622,20 @@ namespace SelteRio
                 code += m_printHeader;
                 code += "<br />";
 
-                string[] par0 = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
-                if (par0.Length < 2)
+                string[] parts = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length < 2)
                 {
                     code += "<h3>ATTENZIONE: ERRORE DI SISTEMA<h3/>";
                 }
                 else
                 {
-                    string par1 = par0[1].Replace("\\'", "'").Replace("\n", "<br />");
-                    par1 = par1.Replace("%2F", "/");
-                    par1 = par1.Replace ("+", " ");
+                    string details = parts[1].Replace("\\'", "'").Replace("\n", "<br />");
+                    details = details.Replace("%2F", "/");
+                    details = details.Replace ("+", " ");
 
-                    if (par1.Contains("Transaction Blockchain: "))
+                    if (details.Contains("Transaction Blockchain: "))
                     {
-                        string[] hashPart = par1.Split(new string[] { "Transaction Blockchain: " }, StringSplitOptions.None);
+                        string[] hashPart = details.Split(new string[] { "Transaction Blockchain: " }, StringSplitOptions.None);
                         string hash = hashPart[1].Split('<')[0];
                         hashPart[1] = hashPart[1].Substring (hash.Length);
 
@@ -2652,23 +2648,23 @@ namespace SelteRio
                             code += "<img src=\"" + qrcode + "\"><br />";
                             code += hashPart[1];
                         }
-                        else code += par1;
+                        else code += details;
                     }
 
-                    else code += par1;
+                    else code += details;
 
                     code += "<br />";
 
-                    if (par0.Length == 3)
+                    if (parts.Length == 3)
                     {
                         BarcodeLib.Barcode barcode = new BarcodeLib.Barcode();
                         barcode.Height = (int)(barcode.Height * 0.3);
                         barcode.Width = barcode.Width;
-                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, par0[2]);
+                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, parts[2]);
                         barcode.IncludeLabel = true;
                         barcode.SaveImage(fileName + ".png", BarcodeLib.SaveTypes.PNG);
                         code += "<img src=\"" + fileName + ".png\">";
-                        code += "<br />VPTPLUS Code: <br /><b>" + par0[2] + "</b>";
+                        code += "<br />VPTPLUS Code: <br /><b>" + parts[2] + "</b>";
                     }
                 }
                 code += "</font>";
@@ -2716,33 +2712,33 @@ namespace SelteRio
                 code += m_printHeader;
                 code += "<br />";
 
-                string[] par0 = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
-                if (par0.Length < 2)
+                string[] parts = execRes.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length < 2)
                 {
                     code += "<h3>ATTENZIONE: ERRORE DI SISTEMA<h3/>";
                 }
                 else
                 {
-                    string par1 = par0[0].Replace("\n", "<br />");
-                    if (par1.EndsWith("NOK")) par1 = par1.Remove(par1.Length - 3);
-                    else if (par1.EndsWith("OK")) par1 = par1.Remove(par1.Length - 2);
-                    string par2 = par0[1].Replace("\\'", "'").Replace("\n", "<br />");
-                    par2 = par2.Replace("%2F", "/");
+                    string header = parts[0].Replace("\n", "<br />");
+                    if (header.EndsWith("NOK")) header = header.Remove(header.Length - 3);
+                    else if (header.EndsWith("OK")) header = header.Remove(header.Length - 2);
+                    string details = parts[1].Replace("\\'", "'").Replace("\n", "<br />");
+                    details = details.Replace("%2F", "/");
 
-                    code += par1;
-                    code += par2;
+                    code += header;
+                    code += details;
                     code += "<br />";
 
-                    if (par0.Length == 3)
+                    if (parts.Length == 3)
                     {
                         BarcodeLib.Barcode barcode = new BarcodeLib.Barcode();
                         barcode.Height = (int)(barcode.Height * 0.75);
                         barcode.Width = (int)(barcode.Width * 0.75);
-                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, par0[2]);
+                        Image img = barcode.Encode(BarcodeLib.TYPE.EAN13, parts[2]);
                         barcode.IncludeLabel = true;
                         barcode.SaveImage(fileName + ".png", BarcodeLib.SaveTypes.PNG);
                         code += "<img src=\"" + fileName + ".png\">";
-                        code += "<br />VPTPLUS Code: <br /><b>" + par0[2] + "</b>";
+                        code += "<br />VPTPLUS Code: <br /><b>" + parts[2] + "</b>";
                     }
                 }
                 code += "</font>";
@@ -2795,50 +2791,50 @@ namespace SelteRio
                 code += "<td><b>VPTPlus Code</b></td>";
                 code += "</tr>";
 
-                string[] pars0 = execRes.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < pars0.Length; i++)
+                string[] rows = execRes.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < rows.Length; i++)
                 {
-                    string[] pars1 = pars0[i].Split(new string[] { "|s3p@|" }, StringSplitOptions.None);
+                    string[] fields = rows[i].Split(new string[] { "|s3p@|" }, StringSplitOptions.None);
 
-                    if (!onlyric || (onlyric && (pars1[6].Equals("0") || pars1[6].Equals("1"))))
+                    if (!onlyric || (onlyric && (fields[6].Equals("0") || fields[6].Equals("1"))))
                     {
                         string com = "0";
-                        string guad = pars1[2];
+                        string guad = fields[2];
                         guad = guad.Substring(0, guad.Length - 1);
                         guad = guad.Insert(guad.Length - 2, ",");
 
                         code += "<tr>";
-                        code += "<td>" + pars1[3] + "</td>";
-                        code += "<td>" + pars1[1] + "</td>";
+                        code += "<td>" + fields[3] + "</td>";
+                        code += "<td>" + fields[1] + "</td>";
                         code += "<td>" + guad + "</td>";
-                        if (pars1[9].Equals("0"))
+                        if (fields[9].Equals("0"))
                         {
                             string comGuad = "";
-                            if (pars1[0].Equals("BOL001")) { com = "2,00"; comGuad += "<td>0,20</td>"; }
+                            if (fields[0].Equals("BOL001")) { com = "2,00"; comGuad += "<td>0,20</td>"; }
                             else
                             {
-                                if (pars1[0].Equals("BOL002")) { com = "2,00"; comGuad += "<td>0,20</td>"; }
+                                if (fields[0].Equals("BOL002")) { com = "2,00"; comGuad += "<td>0,20</td>"; }
                                 else
                                 {
-                                    if (pars1[0].Equals("BOL003")) { com = "2,00"; comGuad += "<td>0</td>"; }
+                                    if (fields[0].Equals("BOL003")) { com = "2,00"; comGuad += "<td>0</td>"; }
                                     else
                                     {
-                                        if (pars1[0].Equals("BOL004")) { com = "2,00"; comGuad += "<td>0</td>"; }
+                                        if (fields[0].Equals("BOL004")) { com = "2,00"; comGuad += "<td>0</td>"; }
                                         else
                                         {
-                                            if (pars1[0].Equals("BOL006")) { com = "2,00"; comGuad += "<td>0</td>"; }
+                                            if (fields[0].Equals("BOL006")) { com = "2,00"; comGuad += "<td>0</td>"; }
                                             else
                                             {
-                                                if (pars1[0].Equals("BOL007")) { com = "2,00"; comGuad += "<td>0</td>"; }
+                                                if (fields[0].Equals("BOL007")) { com = "2,00"; comGuad += "<td>0</td>"; }
                                                 else
                                                 {
-                                                    if (pars1[0].Equals("RPP001")) { com = "2,00"; comGuad += "<td>0,50</td>"; }
+                                                    if (fields[0].Equals("RPP001")) { com = "2,00"; comGuad += "<td>0,50</td>"; }
                                                     else
                                                     {
-                                                        if (pars1[0].Equals("BTK001")) { com = "2,00"; comGuad += "<td>0</td>"; }
+                                                        if (fields[0].Equals("BTK001")) { com = "2,00"; comGuad += "<td>0</td>"; }
                                                         else
                                                         {
-                                                            if (pars1[0].Equals("AMZ000"))
+                                                            if (fields[0].Equals("AMZ000"))
                                                             {
                                                                 com = "0";
                                                                 comGuad += "<td>0</td>";
@@ -2856,17 +2852,17 @@ namespace SelteRio
                         }
                         else
                         {
-                            double perc = double.Parse (pars1[9], System.Globalization.CultureInfo.InvariantCulture);
-                            double val = Convert.ToInt32(pars1[2]) / 1000.0;
+                            double perc = double.Parse (fields[9], System.Globalization.CultureInfo.InvariantCulture);
+                            double val = Convert.ToInt32(fields[2]) / 1000.0;
 
                             double cal = (val / 100) * perc;
 
                             code += "<td>0</td>";
                             code += "<td>" + cal.ToString ("0.00") + "</td>";
                         }
-                        if (pars1[6].Equals("1")) code += "<td>" + pars1[7] + "</td>";
+                        if (fields[6].Equals("1")) code += "<td>" + fields[7] + "</td>";
                         else code += "<td> - </td>";
-                        code += "<td>" + pars1[5] + "</td>";
+                        code += "<td>" + fields[5] + "</td>";
                         code += "</tr>";
                     }
                 }
@@ -3277,9 +3273,9 @@ namespace SelteRio
         {
             try
             {
-                if (m_object != null)
+                if (m_prod != null)
                 {
-                    csProd prod = (csProd)m_object;
+                    csProd prod = m_prod;
 
                     CreateWebServiceRef();
 
@@ -3342,14 +3338,14 @@ namespace SelteRio
                                 {
                                     if (prod.m_name.Equals("AMZ000"))
                                     {
-                                        string[] p1 = insertedParms.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
-                                        if (p1.Length == 2)
+                                        string[] amzParts = insertedParms.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
+                                        if (amzParts.Length == 2)
                                         {
-                                            string enPmp1 = m_utils.Encrypt(p1[0]);
-                                            string enPmp2 = m_utils.Encrypt(p1[1]);
+                                            string encPart1 = m_utils.Encrypt(amzParts[0]);
+                                            string encPart2 = m_utils.Encrypt(amzParts[1]);
 
                                             m_service.ExecuteRechargeCompleted += new ExecuteRechargeCompletedEventHandler(ExecuteRechargeCompleted);
-                                            m_service.ExecuteRechargeAsync(suffix, encUsername, encPassword, encProdCode, enPmp1, enPmp2);
+                                            m_service.ExecuteRechargeAsync(suffix, encUsername, encPassword, encProdCode, encPart1, encPart2);
 
                                             frmLoading = new FrmLoading("Attendere la risposta del server");
                                             frmLoading.ShowDialog();
@@ -3392,9 +3388,9 @@ namespace SelteRio
         {
             try
             {
-                if (m_object != null)
+                if (m_prod != null)
                 {
-                    csProd prod = (csProd)m_object;
+                    csProd prod = m_prod;
 
                     CreateWebServiceRef();
 
@@ -3518,14 +3514,14 @@ namespace SelteRio
                     {
                         if (m_action.Equals("ER"))
                         {
-                            if (((csProd)m_object).m_name.Equals ("BOL001") && m_parms.Equals (""))
+                            if (m_prod.m_name.Equals ("BOL001") && m_parms.Equals (""))
                             {
                                 GetBookingList();
                             }
                             else
                             {
                                 //L'utente vuole effettuare acquisti
-                                frmExecuteRecharge = new FrmExecuteRecharge(this, (csProd)m_object, m_parms, false);
+                                frmExecuteRecharge = new FrmExecuteRecharge(this, m_prod, m_parms, false);
                                 DialogResult result = frmExecuteRecharge.ShowDialog();
 
                                 if (result == DialogResult.OK)
@@ -3553,7 +3549,7 @@ namespace SelteRio
                             if (m_action.Equals("RR"))
                             {
                                 //L'utente vuole effettuare acquisti dal codice a barre (TMN)
-                                frmExecuteRecharge = new FrmExecuteRecharge(this, (csProd)m_object, m_parms, true);
+                                frmExecuteRecharge = new FrmExecuteRecharge(this, m_prod, m_parms, true);
                                 DialogResult result = frmExecuteRecharge.ShowDialog();
 
                                 if (result == DialogResult.OK)
@@ -3580,7 +3576,7 @@ namespace SelteRio
                                 if (m_action.Equals("CV"))
                                 {
                                     //L'utente vuole effettuare acquisti dal codice a barre (CVR)
-                                    frmExecuteRecharge = new FrmExecuteRecharge(this, (csProd)m_object, m_parms, true);
+                                    frmExecuteRecharge = new FrmExecuteRecharge(this, m_prod, m_parms, true);
                                     frmExecuteRecharge.ShowDialog();
 
                                     frmExecuteRecharge.Dispose();
@@ -3609,16 +3605,16 @@ namespace SelteRio
 
                                             m_vwRecharge1 = new vwRechargeBig(this, pnAction.Size, 1, m_prodList);
 
-                                            csCat c1 = (csCat)m_prodList[pos1];
-                                            m_vwRecharge2 = new vwRechargeBig(this, pnAction.Size, 2, c1.m_list);
+                                            csCat category = (csCat)m_prodList[pos1];
+                                            m_vwRecharge2 = new vwRechargeBig(this, pnAction.Size, 2, category.m_list);
 
-                                            csCat c2 = (csCat)c1.m_list[pos2];
-                                            m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, c2.m_list);
+                                            csCat subCategory = (csCat)category.m_list[pos2];
+                                            m_vwRecharge3 = new vwRechargeBig(this, pnAction.Size, 3, subCategory.m_list);
 
                                             pnAction.Controls.Add(m_vwRecharge3);
 
                                             m_action = "ER";
-                                            m_object = (csProd)c2.m_list[pos3];
+                                            m_prod = (csProd)subCategory.m_list[pos3];
                                             tmAction.Start();
                                         }
                                     }
