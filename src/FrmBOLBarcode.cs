@@ -101,30 +101,30 @@ namespace SelteRio
         /// </summary>
         private void txBarcode_TextChanged(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool parsed = false;
             if (this.txBarcode.Text.Length == 50)
             {
                 try
                 {
-                    string text = this.txBarcode.Text;
-                    int num = 0;
-                    int totalWidth = 0;
-                    totalWidth = Convert.ToInt32(text.Substring(num, 2));
-                    num += 2;
-                    this.m_codice = text.Substring(num, totalWidth);
-                    num += totalWidth;
-                    totalWidth = Convert.ToInt32(text.Substring(num, 2));
-                    num += 2;
-                    this.m_cc = text.Substring(num, totalWidth);
-                    num += totalWidth;
-                    totalWidth = Convert.ToInt32(text.Substring(num, 2));
-                    num += 2;
-                    this.m_importo = text.Substring(num, totalWidth);
-                    num += totalWidth;
-                    totalWidth = Convert.ToInt32(text.Substring(num, 1));
-                    num++;
-                    this.m_tipo = text.Substring(num, totalWidth);
-                    flag = true;
+                    string barcode = this.txBarcode.Text;
+                    int pos = 0;
+                    int length = 0;
+                    length = Convert.ToInt32(barcode.Substring(pos, 2));
+                    pos += 2;
+                    this.m_codice = barcode.Substring(pos, length);
+                    pos += length;
+                    length = Convert.ToInt32(barcode.Substring(pos, 2));
+                    pos += 2;
+                    this.m_cc = barcode.Substring(pos, length);
+                    pos += length;
+                    length = Convert.ToInt32(barcode.Substring(pos, 2));
+                    pos += 2;
+                    this.m_importo = barcode.Substring(pos, length);
+                    pos += length;
+                    length = Convert.ToInt32(barcode.Substring(pos, 1));
+                    pos++;
+                    this.m_tipo = barcode.Substring(pos, length);
+                    parsed = true;
                 }
                 catch (Exception)
                 {
@@ -134,7 +134,7 @@ namespace SelteRio
                     this.txBarcode.Text = "";
                 }
             }
-            if (flag)
+            if (parsed)
             {
                 // Closing on success leaves the public fields filled for whoever opened the form.
                 this.btExit_Click(this, null);

@@ -30,12 +30,12 @@ namespace SelteRio
 		{
 			InitializeComponent();
 			if(!parms.Equals("")) {
-				string[] arx = parms.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
-				if(arx.Length == 2) {
-					txAccount.Text = arx[0];
+				string[] fields = parms.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
+				if(fields.Length == 2) {
+					txAccount.Text = fields[0];
 					// Drops the last digit and puts a comma before the final two, e.g. "12500"
 					// becomes "12,50". Amounts shorter than three characters throw here.
-					string tmp = arx[1].Substring(0, arx[1].Length-1);
+					string tmp = fields[1].Substring(0, fields[1].Length-1);
 					txValue.Text = tmp.Insert(tmp.Length-2, ",");
 				}
 			}
@@ -56,12 +56,12 @@ namespace SelteRio
 				// "7000".
 				if(!tmp.Contains(",")) tmp += "000";
 				else {
-					string[] aa = tmp.Split(',');
-					if(aa[0].Length == 0) tmp = "0" + tmp;
-					if(aa[1].Length == 0) tmp += "000";
-					else if(aa[1].Length == 1) tmp += "00";
-					else if(aa[1].Length == 2) tmp += "0";
-					else if(aa[1].Length > 2) tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
+					string[] parts = tmp.Split(',');
+					if(parts[0].Length == 0) tmp = "0" + tmp;
+					if(parts[1].Length == 0) tmp += "000";
+					else if(parts[1].Length == 1) tmp += "00";
+					else if(parts[1].Length == 2) tmp += "0";
+					else if(parts[1].Length > 2) tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
 
 					tmp = tmp.Replace(",", "");
 				}
@@ -77,11 +77,11 @@ namespace SelteRio
 			try {
 				string tmp = txValue.Text;
 				tmp = tmp.Replace(".", ",");
-				string[] rx = tmp.Split(',');
+				string[] parts = tmp.Split(',');
 				// More than one separator clears the box, as does any part that is not an int.
-				if(rx.Length < 3) {
-					for(int i=0; i < rx.Length; i++) {
-						string s = rx[i];
+				if(parts.Length < 3) {
+					for(int i=0; i < parts.Length; i++) {
+						string s = parts[i];
 						if(s.Length == 0) s = "0";
 						Int32.Parse(s, System.Globalization.NumberStyles.None);
 					}

@@ -105,7 +105,7 @@ namespace SelteRio {
     {
       string err = "";
       string tmp;
-      string[] ctmp;
+      string[] parts;
 
       if (!m_isPT)
       {
@@ -148,20 +148,20 @@ namespace SelteRio {
                           {
                             // txEuro_TextChanged allows at most one separator, so this split gives
                             // at most two parts.
-                            ctmp = tmp.Split(new char[1] { ',' });
-                            if (ctmp[0].Length == 0)
+                            parts = tmp.Split(new char[1] { ',' });
+                            if (parts[0].Length == 0)
                               tmp = "0" + tmp;
-                            if (ctmp[1].Length == 0)
+                            if (parts[1].Length == 0)
                               tmp += "000";
                             else
-                              if (ctmp[1].Length == 1)
+                              if (parts[1].Length == 1)
                                 tmp += "00";
                               else
                               {
-                               if (ctmp[1].Length == 2)
+                               if (parts[1].Length == 2)
                                  tmp += "0";
                                else
-                                 if (ctmp[1].Length > 2)
+                                 if (parts[1].Length > 2)
                                    tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
                               }
 
@@ -206,20 +206,20 @@ namespace SelteRio {
                   tmp += "000";
                 else
                 {
-                  ctmp = tmp.Split(new char[1] { ',' });
-                  if (ctmp[0].Length == 0)
+                  parts = tmp.Split(new char[1] { ',' });
+                  if (parts[0].Length == 0)
                     tmp = "0" + tmp;
-                  if (ctmp[1].Length == 0)
+                  if (parts[1].Length == 0)
                     tmp += "000";
                   else
-                    if (ctmp[1].Length == 1)
+                    if (parts[1].Length == 1)
                       tmp += "00";
                     else
                     {
-                     if (ctmp[1].Length == 2)
+                     if (parts[1].Length == 2)
                        tmp += "0";
                      else
-                       if (ctmp[1].Length > 2)
+                       if (parts[1].Length > 2)
                          tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
                     }
 
@@ -230,14 +230,12 @@ namespace SelteRio {
 
                 // The order here (id, name, surname, amount, CC, causale) matches the six-field
                 // parse in the constructor.
-                string r = m_idPT + "|s3p|" +
+                m_result = m_idPT + "|s3p|" +
                 m_name + "|s3p|" +
                 m_surname + "|s3p|" +
                 tmp + "|s3p|" +
                 txCC.Text.Trim() + "|s3p|" +
                 txCausale.Text.Trim();
-
-                m_result = r;
               }
       }
 
@@ -259,16 +257,16 @@ namespace SelteRio {
     {
       try
       {
-        string e1 = txEuro.Text;
-        e1 = e1.Replace(".", ",");
-        string[] ctmp = e1.Split(new char[1] { ',' });
+        string amount = txEuro.Text;
+        amount = amount.Replace(".", ",");
+        string[] parts = amount.Split(new char[1] { ',' });
         // A comma and a dot both count as the separator, because they are unified before
         // splitting.
-        if (ctmp.Length < 3)
+        if (parts.Length < 3)
         {
-          for(int b=0; b < ctmp.Length; b++)
+          for(int i=0; i < parts.Length; i++)
           {
-            string s = ctmp[b];
+            string s = parts[i];
             if (s.Length == 0) s = "0";
             Int32.Parse(s, System.Globalization.NumberStyles.None);
           }
@@ -288,27 +286,27 @@ namespace SelteRio {
     /// </summary>
     private void text_TextChanged(object sender, EventArgs e)
     {
-      TextBox p = (TextBox)sender;
-      bool ok = false;
+      TextBox box = (TextBox)sender;
+      bool delete = false;
 
-      if (p.Text.Length > 0)
+      if (box.Text.Length > 0)
       {
-        if (!AccentOK(p.Text).Equals(""))
+        if (!AccentOK(box.Text).Equals(""))
         {
-          ok = true;
+          delete = true;
         }
         else
         {
-          if (!CharsOK(p.Text))
-            ok = true;
+          if (!CharsOK(box.Text))
+            delete = true;
         }
       }
 
-      if (ok)
+      if (delete)
       {
-        // Text is not empty here, because ok is set only when the length is positive.
-        p.Text = p.Text.Substring(0, p.Text.Length - 1);
-        p.SelectionStart = p.Text.Length;
+        // Text is not empty here, because delete is set only when the length is positive.
+        box.Text = box.Text.Substring(0, box.Text.Length - 1);
+        box.SelectionStart = box.Text.Length;
       }
     }
 
@@ -317,14 +315,14 @@ namespace SelteRio {
     /// </summary>
     private void number_TextChanged(object sender, EventArgs e)
     {
-      TextBox p = (TextBox)sender;
+      TextBox box = (TextBox)sender;
 
       // Only the last character is checked. Assigning Text re-raises this handler, which checks
       // the next character back.
-      if (!DigitOK(p.Text))
+      if (!DigitOK(box.Text))
       {
-        p.Text = p.Text.Substring(0, p.Text.Length - 1);
-        p.SelectionStart = p.Text.Length;
+        box.Text = box.Text.Substring(0, box.Text.Length - 1);
+        box.SelectionStart = box.Text.Length;
       }
     }
 
@@ -396,7 +394,7 @@ namespace SelteRio {
     /// </summary>
     private string AccentOK(string text)
     {
-      string ok = "";
+      string plain = "";
       string tmp;
 
       if (text.Length > 0)
@@ -404,37 +402,37 @@ namespace SelteRio {
         tmp = text.Substring(text.Length - 1);
 
         if (tmp.Equals("à") || tmp.Equals("á"))
-          ok = "a";
+          plain = "a";
         else
           if (tmp.Equals("è") || tmp.Equals("é"))
-            ok = "e";
+            plain = "e";
           else
             if (tmp.Equals("ì") || tmp.Equals("í"))
-              ok = "i";
+              plain = "i";
             else
               if (tmp.Equals("ò") || tmp.Equals("ó"))
-                ok = "o";
+                plain = "o";
               else
                 if (tmp.Equals("ù") || tmp.Equals("ú"))
-                  ok = "u";
+                  plain = "u";
                 else
                   if (tmp.Equals("À") || tmp.Equals("Á"))
-                    ok = "A";
+                    plain = "A";
                   else
                     if (tmp.Equals("È") || tmp.Equals("É"))
-                      ok = "E";
+                      plain = "E";
                     else
                       if (tmp.Equals("Ì") || tmp.Equals("Í"))
-                        ok = "I";
+                        plain = "I";
                       else
                         if (tmp.Equals("Ò") || tmp.Equals("Ó"))
-                          ok = "O";
+                          plain = "O";
                         else
                           if (tmp.Equals("Ù") || tmp.Equals("Ú"))
-                            ok = "U";
+                            plain = "U";
       }
 
-      return ok;
+      return plain;
     }
 
     /// <summary>

@@ -30,7 +30,7 @@ namespace SelteRio
                     txEuro.Text = importo.Insert(importo.Length - 2, ",");
                     txCI.Text = parameters[2];
                     txCausale.Text = parameters[3];
-                    // The payer field is surname+name, the same order IsOk writes in td.
+                    // The payer field is surname+name, the same order IsOk writes in name.
                     string[] s = parameters[4].Split('+');
                     if (s.Length == 2)
                     {
@@ -86,25 +86,25 @@ namespace SelteRio
                 if (!val.Contains(",")) val += "000";
                 else
                 {
-                    string[] sp = val.Split(',');
+                    string[] parts = val.Split(',');
                     // A leading separator gets a zero integer part, so ",5" becomes "0,5" and then
                     // "0500".
-                    if (sp[0].Length == 0)
+                    if (parts[0].Length == 0)
                     {
                         val = "0" + val;
-                        sp[0] = "0";
+                        parts[0] = "0";
                     }
-                    if (sp[1].Length == 0) val += "000";
-                    else if (sp[1].Length == 1) val += "00";
-                    else if (sp[1].Length == 2) val += "0";
-                    else if (sp[1].Length > 2) val = val.Substring(0, val.IndexOf(',') + 3) + "0";
+                    if (parts[1].Length == 0) val += "000";
+                    else if (parts[1].Length == 1) val += "00";
+                    else if (parts[1].Length == 2) val += "0";
+                    else if (parts[1].Length > 2) val = val.Substring(0, val.IndexOf(',') + 3) + "0";
                     val = val.Replace(",", "");
                 }
                 m_value = val;
-                string td = txSurname.Text.Trim() + "+" + txName.Text.Trim();
+                string name = txSurname.Text.Trim() + "+" + txName.Text.Trim();
                 m_result = txCC.Text.Trim() + "|s3p|" + val + "|s3p|" +
                     txCI.Text.Trim() + "|s3p|" + txCausale.Text.Trim() + "|s3p|" +
-                    td + "|s3p|" +
+                    name + "|s3p|" +
                     txViaPiazza.Text.Trim() + "|s3p|" +
                     txCap.Text.Trim() + "|s3p|" + txLocalita.Text.Trim() + "|s3p|" + txProv.Text.Trim();
             }
@@ -141,15 +141,15 @@ namespace SelteRio
             {
                 string val = txEuro.Text;
                 val = val.Replace(".", ",");
-                string[] sp = val.Split(',');
+                string[] parts = val.Split(',');
                 // At most one decimal separator is allowed, with '.' treated as ','.
                 // Int32.Parse is called only so that it throws on anything but digits, and the catch
                 // clears the field.
-                if (sp.Length < 3)
+                if (parts.Length < 3)
                 {
-                    for (int i = 0; i < sp.Length; i++)
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        string s = sp[i];
+                        string s = parts[i];
                         if (s.Length == 0) s = "0";
                         Int32.Parse(s, System.Globalization.NumberStyles.None);
                     }
@@ -168,17 +168,17 @@ namespace SelteRio
         private void text_TextChanged(object sender, EventArgs e)
         {
             TextBox t = (TextBox)sender;
-            bool doit = false;
+            bool delete = false;
             if (t.Text.Length > 0)
             {
                 // AccentOK returns a non-empty string for an accented vowel, so accented letters
                 // are rejected like any other disallowed character.
                 if (!AccentOK(t.Text).Equals(""))
-                    doit = true;
+                    delete = true;
                 else if (!CharsOK(t.Text))
-                    doit = true;
+                    delete = true;
             }
-            if (doit)
+            if (delete)
             {
                 // Only the last character is checked and removed, so the filter expects typing at
                 // the end of the text. Setting Text raises TextChanged again, which checks the new

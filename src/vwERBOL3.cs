@@ -170,19 +170,19 @@ namespace SelteRio
                         value += "000";
                     else
                     {
-                        string[] euro = value.Split(new char[] { ',' });
-                        if (euro[0].Length == 0)
+                        string[] parts = value.Split(new char[] { ',' });
+                        if (parts[0].Length == 0)
                             value = "0" + value;
-                        if (euro[1].Length == 0)
+                        if (parts[1].Length == 0)
                             value += "000";
                         else
-                            if (euro[1].Length == 1)
+                            if (parts[1].Length == 1)
                             value += "00";
                         else
-                            if (euro[1].Length == 2)
+                            if (parts[1].Length == 2)
                             value += "0";
                         else
-                            if (euro[1].Length > 2)
+                            if (parts[1].Length > 2)
                             value = value.Substring(0, value.IndexOf(',') + 3) + "0";
                         value = value.Replace(",", "");
                     }
@@ -212,18 +212,18 @@ namespace SelteRio
             {
                 string value = txEuro.Text;
                 value = value.Replace(".", ",");
-                string[] euro = value.Split(new char[] { ',' });
+                string[] parts = value.Split(new char[] { ',' });
                 // More than one separator clears the field. Each part must parse as an Int32, so
                 // letters, signs or an out-of-range number throw and also clear it. An empty part
                 // counts as zero, which lets "5," and ",5" through while typing.
-                if (euro.Length < 3)
+                if (parts.Length < 3)
                 {
-                    for (int i = 0; i < euro.Length; i++)
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        string d = euro[i];
+                        string d = parts[i];
                         if (d.Length == 0)
                             d = "0";
-                        int n = Int32.Parse(d, System.Globalization.NumberStyles.None);
+                        Int32.Parse(d, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -246,8 +246,7 @@ namespace SelteRio
             // means an accented letter was typed. Everything else must be in the CharsOK set.
             if (tb.Text.Length > 0)
             {
-                string s = AccentOK(tb.Text);
-                if (!s.Equals(""))
+                if (!AccentOK(tb.Text).Equals(""))
                     delete = true;
                 else
                     if (!CharsOK(tb.Text))
@@ -444,8 +443,8 @@ namespace SelteRio
             {
                 long n = Convert.ToInt64(ci.Substring(0, ci.Length - 2));
                 int mod = (int)(n % 93);
-                int ar = Convert.ToInt32(ci.Substring(ci.Length - 2));
-                return (mod == ar);
+                int toVerify = Convert.ToInt32(ci.Substring(ci.Length - 2));
+                return (mod == toVerify);
             }
             catch (FormatException)
             {

@@ -27,8 +27,8 @@ namespace SelteRio
                 {
                     // The amount field carries three decimal digits; dropping the last one and
                     // inserting a comma before the final two turns "1250" into "12,50".
-                    string n = values[1].Substring(0, values[1].Length - 1);
-                    txEuro.Text = n.Insert(n.Length - 2, ",");
+                    string amount = values[1].Substring(0, values[1].Length - 1);
+                    txEuro.Text = amount.Insert(amount.Length - 2, ",");
                     txCMAV.Text = values[2];
                     // Names travel as "surname+name", matching the order IsOk writes them in.
                     string[] nam = values[4].Split(new char[] { '+' });
@@ -64,36 +64,36 @@ namespace SelteRio
                 // The amount is normalised to an integer string with three implied decimals: "12"
                 // becomes "12000", "12,5" becomes "125000" after the comma is removed, and
                 // "12,345" is cut to "12,34" and becomes "12340".
-                String n = txEuro.Text;
-                n = n.Replace(".", ",");
+                String amount = txEuro.Text;
+                amount = amount.Replace(".", ",");
 
-                if (!n.Contains(","))
-                    n = n + "000";
+                if (!amount.Contains(","))
+                    amount = amount + "000";
                 else
                 {
-                    string[] e = n.Split(new char[] { ',' });
+                    string[] parts = amount.Split(new char[] { ',' });
                     // A leading comma such as ",50" gets a zero integer part.
-                    if (e[0].Length == 0)
-                        n = "0" + n;
-                    if (e[1].Length == 0)
-                        n = n + "000";
-                    else if (e[1].Length == 1)
-                        n = n + "00";
-                    else if (e[1].Length == 2)
-                        n = n + "0";
-                    else if (e[1].Length > 2)
-                        n = n.Substring(0, n.IndexOf(',') + 3) + "0";
-                    n = n.Replace(",", "");
+                    if (parts[0].Length == 0)
+                        amount = "0" + amount;
+                    if (parts[1].Length == 0)
+                        amount = amount + "000";
+                    else if (parts[1].Length == 1)
+                        amount = amount + "00";
+                    else if (parts[1].Length == 2)
+                        amount = amount + "0";
+                    else if (parts[1].Length > 2)
+                        amount = amount.Substring(0, amount.IndexOf(',') + 3) + "0";
+                    amount = amount.Replace(",", "");
                 }
 
-                m_value = n;
+                m_value = amount;
 
                 // Names are trimmed here, so spaces typed at either end never reach the request
                 // line.
                 string nam = txSurname.Text.Trim() + "+" + txName.Text.Trim();
                 // The request line has ten fields in the order the constructor reads back: amount
                 // in field 1, slip code in field 2 and the joined names in field 4.
-                m_result = "00000|s3p|" + n + "|s3p|" + txCMAV.Text + "|s3p|31%2F12%2F2022|s3p|" + nam + "|s3p|" + "XXXXX|s3p|00000|s3p|LOCALITA|s3p|XX|s3p|00000000000000000";
+                m_result = "00000|s3p|" + amount + "|s3p|" + txCMAV.Text + "|s3p|31%2F12%2F2022|s3p|" + nam + "|s3p|" + "XXXXX|s3p|00000|s3p|LOCALITA|s3p|XX|s3p|00000000000000000";
             }
             return ret;
         }
@@ -111,19 +111,19 @@ namespace SelteRio
         {
             try
             {
-                String n = txEuro.Text;
-                n = n.Replace(".", ",");
+                String amount = txEuro.Text;
+                amount = amount.Replace(".", ",");
 
-                string[] v = n.Split(new char[] { ',' });
-                if (v.Length < 3)
+                string[] parts = amount.Split(new char[] { ',' });
+                if (parts.Length < 3)
                 {
-                    foreach (String g in v)
+                    foreach (String part in parts)
                     {
-                        String h = g;
+                        String s = part;
                         // An empty group, as in "12," while typing, counts as zero so that the
                         // partial entry is accepted.
-                        if (h.Length == 0) h = "0";
-                        int.Parse(h, System.Globalization.NumberStyles.None);
+                        if (s.Length == 0) s = "0";
+                        int.Parse(s, System.Globalization.NumberStyles.None);
                     }
                 }
                 else
@@ -144,20 +144,19 @@ namespace SelteRio
         {
             TextBox txTarget = (TextBox)sender;
 
-            bool ret = false;
+            bool delete = false;
             if (txTarget.Text.Length > 0)
             {
-                string s = AccentOK(txTarget.Text);
-                if (!s.Equals(""))
-                    ret = true;
+                if (!AccentOK(txTarget.Text).Equals(""))
+                    delete = true;
                 else
                 {
                     if (!CharsOK(txTarget.Text))
-                        ret = true;
+                        delete = true;
                 }
             }
 
-            if (ret)
+            if (delete)
             {
                 txTarget.Text = txTarget.Text.Substring(0, txTarget.Text.Length - 1);
                 // Removing the character programmatically raises TextChanged again, which then
@@ -323,10 +322,10 @@ namespace SelteRio
             try
             {
                 long ilstart = Convert.ToInt64(start);
-                int divid = (int)(ilstart % 93);
+                int mod = (int)(ilstart % 93);
                 int toVerify = Convert.ToInt32(ci.Substring(ci.Length - 2));
 
-                return divid == toVerify;
+                return mod == toVerify;
             }
             catch (FormatException)
             {

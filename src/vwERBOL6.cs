@@ -104,24 +104,24 @@ namespace SelteRio
                 sanz = getMillis(sanz);
                 string inter = txImpInt.Text;
                 inter = getMillis(inter);
-                string red = "  ";
-                if (!txRiduzione.Text.Equals("")) red = txRiduzione.Text;
+                string reduction = "  ";
+                if (!txRiduzione.Text.Equals("")) reduction = txRiduzione.Text;
                 // Needs exactly six characters in the expiry field; the month is its first two and
                 // the year its last four.
-                string rr1 = txScadenza.Text.Substring(0, 2);
-                // Drops the leading zero from the month, e.g. "032025" gives rr1 "3" and rr2
+                string month = txScadenza.Text.Substring(0, 2);
+                // Drops the leading zero from the month, e.g. "032025" gives month "3" and year
                 // "2025". This undoes the padding the constructor adds.
-                if (rr1.StartsWith("0"))
-                    rr1 = rr1.Substring(1, 1);                
-                string rr2 = txScadenza.Text.Substring(2, 4);                
+                if (month.StartsWith("0"))
+                    month = month.Substring(1, 1);                
+                string year = txScadenza.Text.Substring(2, 4);                
 
                 // Uses the same 19 fields, in the same order and with the same "|s3p|" separator,
                 // that the constructor parses. Amounts go out as thousandths without a separator,
                 // e.g. 12,50 becomes "12500".
                 m_result = txCC.Text.Trim() + "|s3p|" + euro + "|s3p|" + txTipo.Text.Trim() + "|s3p|" + txIntestato.Text.Trim() +
                            "|s3p|" + txEseguito.Text.Trim() + "|s3p|" + txViaPiazza.Text.Trim() + "|s3p|" + txCap.Text + "|s3p|" +
-                           txLocalita.Text.Trim() + "|s3p|" + txProv.Text + "|s3p|" + red + "|s3p|" + txTarga.Text.Trim() + "|s3p|" +
-                           txCodFisc.Text.Trim() + "|s3p|" + txCategoria.Text.ToUpper () + "|s3p|" + rr1 + "|s3p|" + rr2 + "|s3p|" +
+                           txLocalita.Text.Trim() + "|s3p|" + txProv.Text + "|s3p|" + reduction + "|s3p|" + txTarga.Text.Trim() + "|s3p|" +
+                           txCodFisc.Text.Trim() + "|s3p|" + txCategoria.Text.ToUpper () + "|s3p|" + month + "|s3p|" + year + "|s3p|" +
                            txValidita.Text + "|s3p|" + tasse + "|s3p|" + sanz + "|s3p|" + inter;
             }
 
@@ -132,19 +132,19 @@ namespace SelteRio
         /// Converts an amount to thousandths without a separator, e.g. "12" gives "12000" and
         /// "12,5" gives "12,500" and then "12500".
         /// </summary>
-        private string TV(string value)
+        private string ToThousandths(string value)
         {
             value = value.Replace(".", ",");
             if (!value.Contains(","))
                 value += "000";
             else
             {
-                string[] p = value.Split(',');
-                if (p[0].Length == 0) value += "0";
-                if (p[1].Length == 0) value += "000";
-                else if (p[1].Length == 1) value += "00";
-                else if (p[1].Length == 2) value += "0";
-                else if (p[1].Length > 2) value = value.Substring(0, p[0].Length + 3);
+                string[] parts = value.Split(',');
+                if (parts[0].Length == 0) value += "0";
+                if (parts[1].Length == 0) value += "000";
+                else if (parts[1].Length == 1) value += "00";
+                else if (parts[1].Length == 2) value += "0";
+                else if (parts[1].Length > 2) value = value.Substring(0, parts[0].Length + 3);
                 value = value.Replace(",", "");
             }
 
@@ -369,12 +369,12 @@ namespace SelteRio
             {
                 string amount = txEuro.Text;
                 amount = amount.Replace(".", ",");
-                string[] test = amount.Split(',');
-                if (test.Length < 3)
+                string[] parts = amount.Split(',');
+                if (parts.Length < 3)
                 {
-                    for (int i = 0; i < test.Length; i++)
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        string value = test[i];
+                        string value = parts[i];
                         if (value.Length == 0) value = "0";
                         Int32.Parse(value, System.Globalization.NumberStyles.None);
                     }
@@ -400,8 +400,7 @@ namespace SelteRio
             {
                 // AccentOK returns a non-empty string exactly when the last character is an
                 // accented vowel, and here that is treated as an error.
-                string newTxt = AccentOK(box.Text);
-                if (!newTxt.Equals(""))
+                if (!AccentOK(box.Text).Equals(""))
                     error = true;
 
                 else if (CharsOK(box.Text) == false)
@@ -438,21 +437,21 @@ namespace SelteRio
 
             if (text.Length > 0)
             {
-                string soPK = text.Substring(text.Length - 1).ToUpper();
-                if (soPK.Equals(" ") || soPK.Equals("A") || soPK.Equals("B") || soPK.Equals("C") ||
-                    soPK.Equals("D") || soPK.Equals("E") || soPK.Equals("F") || soPK.Equals("G") ||
-                    soPK.Equals("H") || soPK.Equals("I") || soPK.Equals("J") || soPK.Equals("K") ||
-                    soPK.Equals("L") || soPK.Equals("M") || soPK.Equals("N") || soPK.Equals("O") ||
-                    soPK.Equals("P") || soPK.Equals("Q") || soPK.Equals("R") || soPK.Equals("S") ||
-                    soPK.Equals("T") || soPK.Equals("U") || soPK.Equals("V") || soPK.Equals("W") ||
-                    soPK.Equals("X") || soPK.Equals("Y") || soPK.Equals("Z") || soPK.Equals("0") ||
-                    soPK.Equals("1") || soPK.Equals("2") || soPK.Equals("3") || soPK.Equals("4") ||
-                    soPK.Equals("5") || soPK.Equals("6") || soPK.Equals("7") || soPK.Equals("8") ||
-                    soPK.Equals("9") || soPK.Equals("!") || soPK.Equals("(") || soPK.Equals(")") ||
-                    soPK.Equals("*") || soPK.Equals("+") || soPK.Equals(",") || soPK.Equals("-") ||
-                    soPK.Equals(".") || soPK.Equals(";") || soPK.Equals("<") || soPK.Equals("=") ||
-                    soPK.Equals(">") || soPK.Equals("@") || soPK.Equals("[") || soPK.Equals("]") ||
-                    soPK.Equals("{") || soPK.Equals("}"))
+                string last = text.Substring(text.Length - 1).ToUpper();
+                if (last.Equals(" ") || last.Equals("A") || last.Equals("B") || last.Equals("C") ||
+                    last.Equals("D") || last.Equals("E") || last.Equals("F") || last.Equals("G") ||
+                    last.Equals("H") || last.Equals("I") || last.Equals("J") || last.Equals("K") ||
+                    last.Equals("L") || last.Equals("M") || last.Equals("N") || last.Equals("O") ||
+                    last.Equals("P") || last.Equals("Q") || last.Equals("R") || last.Equals("S") ||
+                    last.Equals("T") || last.Equals("U") || last.Equals("V") || last.Equals("W") ||
+                    last.Equals("X") || last.Equals("Y") || last.Equals("Z") || last.Equals("0") ||
+                    last.Equals("1") || last.Equals("2") || last.Equals("3") || last.Equals("4") ||
+                    last.Equals("5") || last.Equals("6") || last.Equals("7") || last.Equals("8") ||
+                    last.Equals("9") || last.Equals("!") || last.Equals("(") || last.Equals(")") ||
+                    last.Equals("*") || last.Equals("+") || last.Equals(",") || last.Equals("-") ||
+                    last.Equals(".") || last.Equals(";") || last.Equals("<") || last.Equals("=") ||
+                    last.Equals(">") || last.Equals("@") || last.Equals("[") || last.Equals("]") ||
+                    last.Equals("{") || last.Equals("}"))
                 {
                     retVal = true;
                 }
@@ -469,10 +468,10 @@ namespace SelteRio
 
             if (text.Length > 0)
             {
-                string soPK = text.Substring(text.Length - 1).ToUpper();
-                if (soPK.Equals("0") || soPK.Equals("1") || soPK.Equals("2") || soPK.Equals("3") ||
-                     soPK.Equals("4") || soPK.Equals("5") || soPK.Equals("6") || soPK.Equals("7") ||
-                     soPK.Equals("8") || soPK.Equals("9"))
+                string last = text.Substring(text.Length - 1).ToUpper();
+                if (last.Equals("0") || last.Equals("1") || last.Equals("2") || last.Equals("3") ||
+                     last.Equals("4") || last.Equals("5") || last.Equals("6") || last.Equals("7") ||
+                     last.Equals("8") || last.Equals("9"))
                 {
                     retVal = true;
                 }
@@ -492,18 +491,18 @@ namespace SelteRio
             string accentChange = "";
             if (text.Length > 0)
             {
-                string soPK = text.Substring(text.Length - 1);
-                if (soPK.Equals("à") || soPK.Equals("á")) accentChange = "a";
-                else if (soPK.Equals("è") || soPK.Equals("é")) accentChange = "e";
-                else if (soPK.Equals("ì") || soPK.Equals("í")) accentChange = "i";
-                else if (soPK.Equals("ò") || soPK.Equals("ó")) accentChange = "o";
-                else if (soPK.Equals("ù") || soPK.Equals("ú")) accentChange = "u";
+                string last = text.Substring(text.Length - 1);
+                if (last.Equals("à") || last.Equals("á")) accentChange = "a";
+                else if (last.Equals("è") || last.Equals("é")) accentChange = "e";
+                else if (last.Equals("ì") || last.Equals("í")) accentChange = "i";
+                else if (last.Equals("ò") || last.Equals("ó")) accentChange = "o";
+                else if (last.Equals("ù") || last.Equals("ú")) accentChange = "u";
 
-                else if (soPK.Equals("À") || soPK.Equals("Á")) accentChange = "A";
-                else if (soPK.Equals("È") || soPK.Equals("É")) accentChange = "E";
-                else if (soPK.Equals("Ì") || soPK.Equals("Í")) accentChange = "I";
-                else if (soPK.Equals("Ò") || soPK.Equals("Ó")) accentChange = "O";
-                else if (soPK.Equals("Ù") || soPK.Equals("Ú")) accentChange = "U";
+                else if (last.Equals("À") || last.Equals("Á")) accentChange = "A";
+                else if (last.Equals("È") || last.Equals("É")) accentChange = "E";
+                else if (last.Equals("Ì") || last.Equals("Í")) accentChange = "I";
+                else if (last.Equals("Ò") || last.Equals("Ó")) accentChange = "O";
+                else if (last.Equals("Ù") || last.Equals("Ú")) accentChange = "U";
             }
             else
                 accentChange = "";

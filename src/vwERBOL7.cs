@@ -35,8 +35,8 @@ namespace SelteRio {
                 if(p.Length == 9) {
                     this.txCC.Text = p[0];
                     // Importo in millesimi: "12500" -> "1250" -> "12,50".
-                    string w_v = p[1].Substring(0, p[1].Length - 1);
-                    this.txEuro.Text = w_v.Insert(w_v.Length - 2, ",");
+                    string w_amount = p[1].Substring(0, p[1].Length - 1);
+                    this.txEuro.Text = w_amount.Insert(w_amount.Length - 2, ",");
                     this.txCausale.Text = p[2].Replace('+', ' ');
                     this.txIntestato.Text = p[3].Replace('+', ' ');
                     this.txEseguito.Text = p[4].Replace('+', ' ');
@@ -68,11 +68,11 @@ namespace SelteRio {
             string w_value = this.txEuro.Text.Replace(".", ",");
             if(!w_value.Contains(",")) w_value += "000";
             else {
-                string[] w_splitted = w_value.Split(',');
-                if(w_splitted[0].Length == 0) w_value = "0" + w_value;
-                if(w_splitted[1].Length == 0) w_value += "000";
-                else if(w_splitted[1].Length == 1) w_value += "00";
-                else if(w_splitted[1].Length == 2) w_value += "0";
+                string[] w_parts = w_value.Split(',');
+                if(w_parts[0].Length == 0) w_value = "0" + w_value;
+                if(w_parts[1].Length == 0) w_value += "000";
+                else if(w_parts[1].Length == 1) w_value += "00";
+                else if(w_parts[1].Length == 2) w_value += "0";
                 else w_value = w_value.Substring(0, w_value.IndexOf(',') + 3) + "0";
                 w_value = w_value.Replace(",", "");
             }
@@ -90,9 +90,9 @@ namespace SelteRio {
         /// </summary>
         private void txEuro_TextChanged(object sender, EventArgs e) {
             try {
-                string[] w_num = this.txEuro.Text.Replace(".", ",").Split(',');
-                if(w_num.Length < 3) {
-                    foreach(string w_s in w_num) Int32.Parse(w_s.Length == 0 ? "0" : w_s, System.Globalization.NumberStyles.None);
+                string[] w_parts = this.txEuro.Text.Replace(".", ",").Split(',');
+                if(w_parts.Length < 3) {
+                    foreach(string w_s in w_parts) Int32.Parse(w_s.Length == 0 ? "0" : w_s, System.Globalization.NumberStyles.None);
                 }
                 else this.txEuro.Text = "";
             }

@@ -27,7 +27,7 @@ namespace SelteRio
             // Empty parms leaves card and amount blank.
             if (!parms.Equals(""))
             {
-                string[] array = parms.Split(new string[]
+                string[] fields = parms.Split(new string[]
 				{
 					"|s3p|"
 				}, StringSplitOptions.RemoveEmptyEntries);
@@ -35,11 +35,11 @@ namespace SelteRio
                 // card. The second is an amount whose last digit is dropped and whose last two
                 // remaining digits become cents, e.g. "25000" → "2500" → "25,00". That part needs
                 // at least three characters or this throws.
-                if (array.Length == 7)
+                if (fields.Length == 7)
                 {
-                    this.txCarta.Text = array[0];
-                    string text = array[1].Substring(0, array[1].Length - 1);
-                    this.txEuro.Text = text.Insert(text.Length - 2, ",");
+                    this.txCarta.Text = fields[0];
+                    string tmp = fields[1].Substring(0, fields[1].Length - 1);
+                    this.txEuro.Text = tmp.Insert(tmp.Length - 2, ",");
                 }
             }
         }
@@ -100,50 +100,50 @@ namespace SelteRio
                                         // decimals, accepting a dot or a comma as separator: "25"
                                         // → "25000", "25," → "25000", "25,5" → "25500", "25,50" →
                                         // "25500".
-                                        string text = this.txEuro.Text;
-                                        text = text.Replace(".", ",");
-                                        if (!text.Contains(","))
+                                        string tmp = this.txEuro.Text;
+                                        tmp = tmp.Replace(".", ",");
+                                        if (!tmp.Contains(","))
                                         {
-                                            text += "000";
+                                            tmp += "000";
                                         }
                                         else
                                         {
-                                            string[] array = text.Split(new char[]
+                                            string[] parts = tmp.Split(new char[]
 											{
 												','
 											});
-                                            if (array[0].Length == 0)
+                                            if (parts[0].Length == 0)
                                             {
-                                                text = "0" + text;
+                                                tmp = "0" + tmp;
                                             }
-                                            if (array[1].Length == 0)
+                                            if (parts[1].Length == 0)
                                             {
-                                                text += "000";
+                                                tmp += "000";
                                             }
                                             else
                                             {
-                                                if (array[1].Length == 1)
+                                                if (parts[1].Length == 1)
                                                 {
-                                                    text += "00";
+                                                    tmp += "00";
                                                 }
                                                 else
                                                 {
-                                                    if (array[1].Length == 2)
+                                                    if (parts[1].Length == 2)
                                                     {
-                                                        text += "0";
+                                                        tmp += "0";
                                                     }
                                                     else
                                                     {
-                                                        if (array[1].Length > 2)
+                                                        if (parts[1].Length > 2)
                                                         {
-                                                            text = text.Substring(0, text.IndexOf(',') + 3) + "0";
+                                                            tmp = tmp.Substring(0, tmp.IndexOf(',') + 3) + "0";
                                                         }
                                                     }
                                                 }
                                             }
-                                            text = text.Replace(",", "");
+                                            tmp = tmp.Replace(",", "");
                                         }
-                                        this.m_value = text;
+                                        this.m_value = tmp;
                                         // Field order is card, amount, document type as shown in
                                         // the list, document number, first name, surname, and
                                         // birth date. Each "/" in the date is percent-encoded as
@@ -152,7 +152,7 @@ namespace SelteRio
 										{
 											this.txCarta.Text,
 											"|s3p|",
-											text,
+											tmp,
 											"|s3p|",
 											this.cbDocType.Items[this.cbDocType.SelectedIndex].ToString(),
 											"|s3p|",
@@ -176,7 +176,7 @@ namespace SelteRio
         /// <summary>
         /// Puts the caret at the start with nothing selected.
         /// </summary>
-        private void vwERBTK_Load(object sender, EventArgs e)
+        private void vwERCEK_Load(object sender, EventArgs e)
         {
             this.txEuro.Select(0, 0);
         }
@@ -189,17 +189,17 @@ namespace SelteRio
         {
             try
             {
-                string text = this.txEuro.Text;
-                text = text.Replace(".", ",");
-                string[] array = text.Split(new char[]
+                string tmp = this.txEuro.Text;
+                tmp = tmp.Replace(".", ",");
+                string[] parts = tmp.Split(new char[]
 				{
 					','
 				});
-                if (array.Length < 3)
+                if (parts.Length < 3)
                 {
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        string value = array[i];
+                        string value = parts[i];
                         if (value.Length == 0)
                         {
                             value = "0";
@@ -224,23 +224,22 @@ namespace SelteRio
         private void text_TextChanged(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            bool flag = false;
+            bool invalid = false;
             if (textBox.Text.Length > 0)
             {
-                string text = this.AccentOK(textBox.Text);
-                if (!text.Equals(""))
+                if (!this.AccentOK(textBox.Text).Equals(""))
                 {
-                    flag = true;
+                    invalid = true;
                 }
                 else
                 {
                     if (!this.CharsOK(textBox.Text))
                     {
-                        flag = true;
+                        invalid = true;
                     }
                 }
             }
-            if (flag)
+            if (invalid)
             {
                 // Removing the last character re-fires this handler on the shorter text.
                 textBox.Text = textBox.Text.Substring(0, textBox.Text.Length - 1);
@@ -275,8 +274,8 @@ namespace SelteRio
             bool result = false;
             if (text.Length > 0)
             {
-                string str = text.Substring(text.Length - 1).ToUpper();
-                if (!(!str.Equals(" ") && !str.Equals("A") && !str.Equals("B") && !str.Equals("C") && !str.Equals("D") && !str.Equals("E") && !str.Equals("F") && !str.Equals("G") && !str.Equals("H") && !str.Equals("I") && !str.Equals("J") && !str.Equals("K") && !str.Equals("L") && !str.Equals("M") && !str.Equals("N") && !str.Equals("O") && !str.Equals("P") && !str.Equals("Q") && !str.Equals("R") && !str.Equals("S") && !str.Equals("T") && !str.Equals("U") && !str.Equals("V") && !str.Equals("W") && !str.Equals("X") && !str.Equals("Y") && !str.Equals("Z") && !str.Equals("0") && !str.Equals("1") && !str.Equals("2") && !str.Equals("3") && !str.Equals("4") && !str.Equals("5") && !str.Equals("6") && !str.Equals("7") && !str.Equals("8") && !str.Equals("9") && !str.Equals("!") && !str.Equals("(") && !str.Equals(")") && !str.Equals("*") && !str.Equals("+") && !str.Equals(",") && !str.Equals("-") && !str.Equals(".") && !str.Equals(";") && !str.Equals("<") && !str.Equals("=") && !str.Equals(">") && !str.Equals("@") && !str.Equals("[") && !str.Equals("]") && !str.Equals("{") && !str.Equals("}")))
+                string last = text.Substring(text.Length - 1).ToUpper();
+                if (!(!last.Equals(" ") && !last.Equals("A") && !last.Equals("B") && !last.Equals("C") && !last.Equals("D") && !last.Equals("E") && !last.Equals("F") && !last.Equals("G") && !last.Equals("H") && !last.Equals("I") && !last.Equals("J") && !last.Equals("K") && !last.Equals("L") && !last.Equals("M") && !last.Equals("N") && !last.Equals("O") && !last.Equals("P") && !last.Equals("Q") && !last.Equals("R") && !last.Equals("S") && !last.Equals("T") && !last.Equals("U") && !last.Equals("V") && !last.Equals("W") && !last.Equals("X") && !last.Equals("Y") && !last.Equals("Z") && !last.Equals("0") && !last.Equals("1") && !last.Equals("2") && !last.Equals("3") && !last.Equals("4") && !last.Equals("5") && !last.Equals("6") && !last.Equals("7") && !last.Equals("8") && !last.Equals("9") && !last.Equals("!") && !last.Equals("(") && !last.Equals(")") && !last.Equals("*") && !last.Equals("+") && !last.Equals(",") && !last.Equals("-") && !last.Equals(".") && !last.Equals(";") && !last.Equals("<") && !last.Equals("=") && !last.Equals(">") && !last.Equals("@") && !last.Equals("[") && !last.Equals("]") && !last.Equals("{") && !last.Equals("}")))
                 {
                     result = true;
                 }
@@ -292,8 +291,8 @@ namespace SelteRio
             bool result = false;
             if (text.Length > 0)
             {
-                string str = text.Substring(text.Length - 1).ToUpper();
-                if (!(!str.Equals("0") && !str.Equals("1") && !str.Equals("2") && !str.Equals("3") && !str.Equals("4") && !str.Equals("5") && !str.Equals("6") && !str.Equals("7") && !str.Equals("8") && !str.Equals("9")))
+                string last = text.Substring(text.Length - 1).ToUpper();
+                if (!(!last.Equals("0") && !last.Equals("1") && !last.Equals("2") && !last.Equals("3") && !last.Equals("4") && !last.Equals("5") && !last.Equals("6") && !last.Equals("7") && !last.Equals("8") && !last.Equals("9")))
                 {
                     result = true;
                 }
@@ -392,8 +391,8 @@ namespace SelteRio
             bool result = false;
             if (text.Length > 0)
             {
-                string str = text.Substring(text.Length - 1).ToUpper();
-                if (!(!str.Equals("/") && !str.Equals("0") && !str.Equals("1") && !str.Equals("2") && !str.Equals("3") && !str.Equals("4") && !str.Equals("5") && !str.Equals("6") && !str.Equals("7") && !str.Equals("8") && !str.Equals("9")))
+                string last = text.Substring(text.Length - 1).ToUpper();
+                if (!(!last.Equals("/") && !last.Equals("0") && !last.Equals("1") && !last.Equals("2") && !last.Equals("3") && !last.Equals("4") && !last.Equals("5") && !last.Equals("6") && !last.Equals("7") && !last.Equals("8") && !last.Equals("9")))
                 {
                     result = true;
                 }
@@ -432,10 +431,10 @@ namespace SelteRio
                     {
                         try
                         {
-                            string text2 = text.Substring(0, 2);
-                            string text3 = text.Substring(3, 2);
-                            string text4 = text.Substring(6);
-                            new DateTime(Convert.ToInt32(text4), Convert.ToInt32(text3), Convert.ToInt32(text2));
+                            string day = text.Substring(0, 2);
+                            string month = text.Substring(3, 2);
+                            string year = text.Substring(6);
+                            new DateTime(Convert.ToInt32(year), Convert.ToInt32(month), Convert.ToInt32(day));
                         }
                         catch (Exception)
                         {
@@ -546,7 +545,7 @@ namespace SelteRio
             this.DoubleBuffered = true;
             this.Name = "vwERCEK";
             this.Size = new Size(600, 555);
-            this.Load += new EventHandler(this.vwERBTK_Load);
+            this.Load += new EventHandler(this.vwERCEK_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

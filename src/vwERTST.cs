@@ -89,7 +89,7 @@ namespace SelteRio
                                 else
                                 {
                                     // Turns the amount into cents followed by a trailing "0", the
-                                    // format the constructor reads back: "15" gives "150000",
+                                    // format the constructor reads back: "15" gives "15000",
                                     // "15,5" gives "15500", "15,509" gives "15500".
                                     string val = txEuro.Text;
                                     val = val.Replace(".", ",");
@@ -163,7 +163,7 @@ namespace SelteRio
             }
         }
 
-        private void vwERRPP_Load(object sender, System.EventArgs e)
+        private void vwERTST_Load(object sender, System.EventArgs e)
         {
             txCC.Select(0, 0);
         }
@@ -518,7 +518,7 @@ namespace SelteRio
             this.DoubleBuffered = true;
             this.Name = "vwERTST";
             this.Size = new System.Drawing.Size(600, 555);
-            this.Load += new System.EventHandler(this.vwERRPP_Load);
+            this.Load += new System.EventHandler(this.vwERTST_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
