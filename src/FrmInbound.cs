@@ -30,21 +30,20 @@ namespace SelteRio
 		public FrmInbound(string list)
 		{
 			InitializeComponent();
-			string a = list;
 			// Each entry needs at least three '_'-separated fields, or indexing below throws.
-			string[] arx = a.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string ax in arx) {
-				string[] ay = ax.Split('_');
+			string[] entries = list.Split(new string[] { "|s3p|" }, StringSplitOptions.RemoveEmptyEntries);
+			foreach (string entry in entries) {
+				string[] fields = entry.Split('_');
 				// Drops the first 3 characters, then leading zeros, e.g. "ABC000123" shows as
 				// "123"; an all-zero number shows empty.
-				string rk = ay[1].Substring(3).TrimStart('0');
+				string receiptNumber = fields[1].Substring(3).TrimStart('0');
 				// The third field must start with yyyyMMdd digits, shown as yyyy/MM/dd.
-				string rd = ay[2].Substring(0, 4) + "/" + ay[2].Substring(4, 2) + "/" + ay[2].Substring(6, 2);
+				string receiptDate = fields[2].Substring(0, 4) + "/" + fields[2].Substring(4, 2) + "/" + fields[2].Substring(6, 2);
 				ListViewItem t = new ListViewItem();
 				// The full raw entry, not the formatted values, is appended to the base URL.
-				t.Tag = this.m_url+ax;
-				t.SubItems.Add(rd);
-				t.SubItems.Add(rk);
+				t.Tag = this.m_url+entry;
+				t.SubItems.Add(receiptDate);
+				t.SubItems.Add(receiptNumber);
 				lvTransaction.Items.Add(t);
 			}
 		}

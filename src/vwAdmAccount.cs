@@ -26,31 +26,31 @@ namespace SelteRio
             }
             public int Compare(object x, object y)
             {
-                string s1 = ((ListViewItem)x).SubItems[col].Text;
-                string s2 = ((ListViewItem)y).SubItems[col].Text;
+                string xText = ((ListViewItem)x).SubItems[col].Text;
+                string yText = ((ListViewItem)y).SubItems[col].Text;
 
-                // Only s1 is tested for a dd/MM/yyyy date shape. If it matches, both texts are
+                // Only xText is tested for a dd/MM/yyyy date shape. If it matches, both texts are
                 // rearranged to yyyyMMdd plus time, so a plain string compare orders them by date.
                 // For example, "05/03/2021 10:00" becomes "20210305 10:00", and a date without
                 // its time becomes "20210305".
-                if (s1.IndexOf('/') == 2)
+                if (xText.IndexOf('/') == 2)
                 {
                     // If either text is shorter than the date, Substring throws. The exception is
                     // swallowed before either text is rewritten, so both are compared as they are.
                     try
                     {
-                        string d1 = s1.Substring(0, 2);
-                        string m1 = s1.Substring(3, 2);
-                        string y1 = s1.Substring(6, 4);
-                        string t1 = s1.Substring(10);
+                        string d1 = xText.Substring(0, 2);
+                        string m1 = xText.Substring(3, 2);
+                        string y1 = xText.Substring(6, 4);
+                        string t1 = xText.Substring(10);
 
-                        string d2 = s2.Substring(0, 2);
-                        string m2 = s2.Substring(3, 2);
-                        string y2 = s2.Substring(6, 4);
-                        string t2 = s2.Substring(10);
+                        string d2 = yText.Substring(0, 2);
+                        string m2 = yText.Substring(3, 2);
+                        string y2 = yText.Substring(6, 4);
+                        string t2 = yText.Substring(10);
 
-                        s1 = y1 + m1 + d1 + t1;
-                        s2 = y2 + m2 + d2 + t2;
+                        xText = y1 + m1 + d1 + t1;
+                        yText = y2 + m2 + d2 + t2;
                     }
                     catch (Exception ex)
                     {
@@ -59,7 +59,7 @@ namespace SelteRio
 
                 // This is an ordinal-insensitive culture compare of the (possibly rearranged)
                 // subitem texts. Numbers are compared as text, so "10" sorts before "9".
-                return String.Compare(s1, s2);
+                return String.Compare(xText, yText);
             }
         }
         private class ListViewItemComparerDsc : System.Collections.IComparer
@@ -75,27 +75,27 @@ namespace SelteRio
             }
             public int Compare(object x, object y)
             {
-                string s1 = ((ListViewItem)x).SubItems[col].Text;
-                string s2 = ((ListViewItem)y).SubItems[col].Text;
+                string xText = ((ListViewItem)x).SubItems[col].Text;
+                string yText = ((ListViewItem)y).SubItems[col].Text;
 
                 // The date handling is the same as in the ascending comparer. Keep the two in step
                 // so both sort directions order by the same key.
-                if (s1.IndexOf('/') == 2)
+                if (xText.IndexOf('/') == 2)
                 {
                     try
                     {
-                        string d1 = s1.Substring(0, 2);
-                        string m1 = s1.Substring(3, 2);
-                        string y1 = s1.Substring(6, 4);
-                        string t1 = s1.Substring(10);
+                        string d1 = xText.Substring(0, 2);
+                        string m1 = xText.Substring(3, 2);
+                        string y1 = xText.Substring(6, 4);
+                        string t1 = xText.Substring(10);
 
-                        string d2 = s2.Substring(0, 2);
-                        string m2 = s2.Substring(3, 2);
-                        string y2 = s2.Substring(6, 4);
-                        string t2 = s2.Substring(10);
+                        string d2 = yText.Substring(0, 2);
+                        string m2 = yText.Substring(3, 2);
+                        string y2 = yText.Substring(6, 4);
+                        string t2 = yText.Substring(10);
 
-                        s1 = y1 + m1 + d1 + t1;
-                        s2 = y2 + m2 + d2 + t2;
+                        xText = y1 + m1 + d1 + t1;
+                        yText = y2 + m2 + d2 + t2;
                     }
                     catch (Exception ex)
                     {
@@ -104,7 +104,7 @@ namespace SelteRio
 
                 // The arguments are swapped relative to the ascending comparer to reverse the
                 // order.
-                return String.Compare(s2, s1);
+                return String.Compare(yText, xText);
             }
         }
 
@@ -233,8 +233,8 @@ namespace SelteRio
         {
             try
             {
-                string users = lvUsers.SelectedItems[0].SubItems[8].Text;
-                m_main.AdmAccountModify(users);
+                string record = lvUsers.SelectedItems[0].SubItems[8].Text;
+                m_main.AdmAccountModify(record);
             }
             catch(Exception)
             {
@@ -269,10 +269,10 @@ namespace SelteRio
                     string[] sp = frm.m_returned.Split(';');
 
                     //Data inizio
-                    string tmp1 = sp[0] + "-01";
+                    string fromDate = sp[0] + "-01";
                     // The month string gets "-01" appended, so the range starts on the first day
                     // of that month. For example, "2021-03" becomes 2021-03-01.
-                    DateTime date1 = new DateTime(Convert.ToInt32(tmp1.Split('-')[0]), Convert.ToInt32(tmp1.Split('-')[1]), Convert.ToInt32(tmp1.Split('-')[2]));
+                    DateTime date1 = new DateTime(Convert.ToInt32(fromDate.Split('-')[0]), Convert.ToInt32(fromDate.Split('-')[1]), Convert.ToInt32(fromDate.Split('-')[2]));
 
                     //Data fine
                     string date2 = "" + date1.AddMonths(1).Year + "-" + date1.AddMonths(1).Month + "-01";
@@ -282,7 +282,7 @@ namespace SelteRio
                     m_importo = sp[1];
                     m_bonus = sp[2];
 
-                    m_main.GetUserTrans4Bonus(user_name, tmp1, date2);                    
+                    m_main.GetUserTrans4Bonus(user_name, fromDate, date2);                    
                 }
 
                 frm.Dispose();

@@ -136,7 +136,7 @@ namespace SelteRio
             lvTransaction.Columns.Add("LorveTra Code", 130, System.Windows.Forms.HorizontalAlignment.Center); 
         }
 
-        private string m_messages = "";
+        private string m_transactions = "";
         private string m_period   = "";
 
         private bool m_stp=false;
@@ -147,8 +147,8 @@ namespace SelteRio
 
         public void SetResult(string result)
         {
-             m_messages=result;
-             LoadMessages("");
+             m_transactions=result;
+             LoadTransactions("");
         }
 
         private void SetPanelSize(Size theSize)
@@ -158,47 +158,46 @@ namespace SelteRio
             lvTransaction.Size=new Size(theSize.Width,theSize.Height-100);
         }
 
-        private void LoadMessages(string level)
+        private void LoadTransactions(string filter)
         {
             lvTransaction.Items.Clear();
             // Records are separated by "|s3p@r|" and fields by "|s3p@|". Each record must have at
-            // least six fields: user, phone, description, date, value and code.
-            string[] things1 = m_messages.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 0; i < things1.Length; i++)
+            // least six fields: user, date, description, amount, code and phone.
+            string[] records = m_transactions.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < records.Length; i++)
             {
-                String[] things = things1[i].Split(new string[] { "|s3p@|" }, StringSplitOptions.None);
-                String user = things[0];
-                String cell = things[1];
-                String descri = things[2];
-                String date = things[3];
-                // An empty date is replaced so the trimming below has at least four characters to
+                String[] fields = records[i].Split(new string[] { "|s3p@|" }, StringSplitOptions.None);
+                String user = fields[0];
+                String date = fields[1];
+                String descri = fields[2];
+                String amount = fields[3];
+                // An empty amount is replaced so the trimming below has at least four characters to
                 // work on.
-                if (date.Equals("")) date = "0000";
-                String value = things[4];
-                String barcode = things[5];
+                if (amount.Equals("")) amount = "0000";
+                String code = fields[4];
+                String phone = fields[5];
                 bool showThis = false;
-                if (level.Equals("")) showThis = true;
-                else if (level.StartsWith("B:") && value.Contains(level.Substring(2))) showThis = true;
-                else if (level.StartsWith("U:") && user.ToUpper().Contains(level.Substring(2).ToUpper())) showThis = true;
+                if (filter.Equals("")) showThis = true;
+                else if (filter.StartsWith("B:") && code.Contains(filter.Substring(2))) showThis = true;
+                else if (filter.StartsWith("U:") && user.ToUpper().Contains(filter.Substring(2).ToUpper())) showThis = true;
                     
                 if (showThis)
                 {
 
-                    // The last character of the date is dropped and a comma is inserted before the
-                    // final two, so "12345" becomes "12,34". A date shorter than three characters
+                    // The last character of the amount is dropped and a comma is inserted before the
+                    // final two, so "12345" becomes "12,34". An amount shorter than three characters
                     // after the drop throws.
-                    date = date.Substring(0, date.Length - 1);
-                    date = date.Insert(date.Length - 2, ",");
+                    amount = amount.Substring(0, amount.Length - 1);
+                    amount = amount.Insert(amount.Length - 2, ",");
                     ListViewItem item = new System.Windows.Forms.ListViewItem();
                     item.ImageIndex = 0;
                     item.SubItems.Add(user.ToUpper());
-                    // Sub-items are added in an order different from the column headers. Sub-item
-                    // 6 therefore holds value, which the click handler reads as the id.
-                    item.SubItems.Add(barcode);
-                    item.SubItems.Add(cell);
-                    item.SubItems.Add(descri);
+                    // Sub-item 6 holds the code, which the click handler reads as the id.
+                    item.SubItems.Add(phone);
                     item.SubItems.Add(date);
-                    item.SubItems.Add(value);
+                    item.SubItems.Add(descri);
+                    item.SubItems.Add(amount);
+                    item.SubItems.Add(code);
                     lvTransaction.Items.Add(item);
                 }
             }
@@ -218,12 +217,12 @@ namespace SelteRio
 
         private void txFilterUsername_TextChanged(object sender, EventArgs e)
         {
-            LoadMessages("U:" + txFilterUsername.Text);
+            LoadTransactions("U:" + txFilterUsername.Text);
         }
 
         private void txFilterBarcode_TextChanged(object sender, EventArgs e)
         {
-            LoadMessages("B:" + txFilterBarcode.Text);
+            LoadTransactions("B:" + txFilterBarcode.Text);
         }
 
         private void lvTransaction_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)

@@ -40,27 +40,27 @@ namespace SelteRio
             {
                 this.m_back = false;
                 this.m_list = new ArrayList();
-                int num = 0;
-                while (num < theList.Count)
+                int i = 0;
+                while (i < theList.Count)
                 {
-                    this.m_list.Add(((csCat)theList[num]).m_name);
-                    num++;
+                    this.m_list.Add(((csCat)theList[i]).m_name);
+                    i++;
                 }
             }
             else
             {
                 this.m_list = new ArrayList();
-                int num2 = 0;
-                while (num2 < theList.Count)
+                int i = 0;
+                while (i < theList.Count)
                 {
                     // Stored as "name#caption", the caption being m_descript up to the first
                     // "===". CreateButtons splits on '#', so the name must not contain '#'.
-                    string str = ((csProd)theList[num2]).m_name + "#" + ((csProd)theList[num2]).m_descript.Split(new string[]
+                    string entry = ((csProd)theList[i]).m_name + "#" + ((csProd)theList[i]).m_descript.Split(new string[]
 					{
 						"==="
 					}, StringSplitOptions.None)[0];
-                    this.m_list.Add(str);
-                    num2++;
+                    this.m_list.Add(entry);
+                    i++;
                 }
             }
             this.CreateButtons();
@@ -111,50 +111,50 @@ namespace SelteRio
         }
         private void CreateButtons()
         {
-            int num = 0;
-            while (num < this.m_list.Count)
+            int index = 0;
+            while (index < this.m_list.Count)
             {
                 Button button = new Button();
                 button.Size = new Size(90, 90);
                 // Four tiles per row, 190 px apart. Item 6 sits in row 1, column 2, at (490, 160).
-                int num2 = num / 4;
-                int num3 = num - num2 * 4;
-                string text = (string)this.m_list[num];
+                int row = index / 4;
+                int column = index - row * 4;
+                string tag = (string)this.m_list[index];
                 if (this.m_level == 3)
                 {
-                    string text2 = ((string)this.m_list[num]).Split(new char[]
+                    string prodName = ((string)this.m_list[index]).Split(new char[]
 					{
 						'#'
 					})[0];
                     Label label = new Label();
-                    label.Text = ((string)this.m_list[num]).Split(new char[]
+                    label.Text = ((string)this.m_list[index]).Split(new char[]
 					{
 						'#'
 					})[1];
                     label.AutoSize = true;
                     // The caption sits 100 px below its tile's top, under the 90-px button.
-                    label.Location = new Point(60 + 190 * num3 + 50, 10 + 150 * num2 + 100);
+                    label.Location = new Point(60 + 190 * column + 50, 10 + 150 * row + 100);
                     label.Font = new Font("Tahoma", 9.75f);
                     label.ForeColor = Color.Silver;
                     base.Controls.Add(label);
-                    text = text2;
+                    tag = prodName;
                 }
-                button.Location = new Point(60 + 190 * num3 + 50, 10 + 150 * num2);
+                button.Location = new Point(60 + 190 * column + 50, 10 + 150 * row);
                 button.Visible = true;
                 button.BackColor = Color.Transparent;
                 button.FlatAppearance.BorderSize = 0;
                 button.FlatStyle = FlatStyle.Flat;
-                button.Tag = text;
+                button.Tag = tag;
                 button.Click += new EventHandler(this.bt_Click);
                 // Images are looked up by the tile's Tag under images/. A missing file leaves a
                 // blank tile and raises no error.
-                string path = this.m_main.m_appPath + "images/" + text + ".png";
+                string path = this.m_main.m_appPath + "images/" + tag + ".png";
                 if (System.IO.File.Exists(path))
                 {
                     button.BackgroundImage = new Bitmap(path);
                 }
                 base.Controls.Add(button);
-                num++;
+                index++;
             }
             this.btUp.Location = new Point(10, 10);
             // Level 1 is the top, so it has no way back.

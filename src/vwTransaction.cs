@@ -8,7 +8,7 @@ namespace SelteRio
     {
         FrmMain m_main = null;
 
-        string m_messages = "";
+        string m_transactions = "";
         string m_period = "";
         bool m_stp = false;
         bool m_selection = false;
@@ -54,8 +54,8 @@ namespace SelteRio
         /// </summary>
         public void SetResult(string result)
         {
-            m_messages = result;
-            LoadMessages("");
+            m_transactions = result;
+            LoadTransactions("");
         }
 
         private void SetPanelSize(Size theSize)
@@ -74,7 +74,7 @@ namespace SelteRio
             pnSurveys.Location = new Point(theSize.Width - 200, 14);
         }
 
-        private void LoadMessages(string level)
+        private void LoadTransactions(string filter)
         {
             int cnt = 0;
             int cntP = 0;
@@ -85,11 +85,11 @@ namespace SelteRio
 
             lvTransaction.Items.Clear();
 
-            // m_messages holds records separated by "|s3p@r|", each with fields separated by
+            // m_transactions holds records separated by "|s3p@r|", each with fields separated by
             // "|s3p@|". Every record must carry at least ten fields (indexes 0 to 9), or the field
             // reads below throw IndexOutOfRangeException; empty records are dropped by
             // RemoveEmptyEntries.
-            string[] logWS = m_messages.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] logWS = m_transactions.Split(new string[] { "|s3p@r|" }, StringSplitOptions.RemoveEmptyEntries);
             for (int idx = 0; idx < logWS.Length; idx++)
             {
                 string[] details = logWS[idx].Split(new string[] { "|s3p@|" }, StringSplitOptions.None);
@@ -113,11 +113,11 @@ namespace SelteRio
                 if (posCRM > 0)
                     crmPay = true;
 
-                // Empty level and "TP" keep every record at this point; level "1" keeps only
+                // Empty filter and "TP" keep every record at this point; filter "1" keeps only
                 // records whose top-up flag is "0" or "1" and skips all others.
-                if (!level.Equals("") &&
-                    !level.Equals("TP") &&
-                    !(level.Equals("1") && (theTopUp == "0" || theTopUp == "1")))
+                if (!filter.Equals("") &&
+                    !filter.Equals("TP") &&
+                    !(filter.Equals("1") && (theTopUp == "0" || theTopUp == "1")))
                     continue;
 
                 string amtGain = "";
@@ -301,7 +301,7 @@ namespace SelteRio
 
                 // In "TP" mode only records with an empty code are listed. In any other mode every
                 // record reaching here is listed.
-                if (level != "TP" || (level == "TP" && theCode == ""))
+                if (filter != "TP" || (filter == "TP" && theCode == ""))
                 {
                     // Records with ":T*S:" in the code are still listed but left out of every
                     // count and sum.
@@ -417,20 +417,20 @@ namespace SelteRio
         }
 
         /// <summary>
-        /// Toggles between the level "1" filter and the full list. The image index tracks
-        /// m_selection, and LoadMessages resets both when it finds rows.
+        /// Toggles between the "1" filter and the full list. The image index tracks
+        /// m_selection, and LoadTransactions resets both when it finds rows.
         /// </summary>
         private void pnSelection_Click(object sender, EventArgs e)
         {
             if (!m_selection)
             {
-                LoadMessages("1");
+                LoadTransactions("1");
                 m_selection = true;
                 pnSelection.BackgroundImage = imSelection.Images[1];
             }
             else
             {
-                LoadMessages("");
+                LoadTransactions("");
                 m_selection = false;
                 pnSelection.BackgroundImage = imSelection.Images[0];
             }
@@ -446,22 +446,22 @@ namespace SelteRio
             labels += "<b>" + label4.Text + "</b><br /><br />";
 
             // The raw records are passed, not the filtered rows, together with the selection flag.
-            m_main.PrepareReport(m_messages, labels, m_selection);
+            m_main.PrepareReport(m_transactions, labels, m_selection);
         }
 
         private void pnDetailOut_Click(object sender, EventArgs e)
         {
             if (!m_stp)
             {
-                LoadMessages("TP");
+                LoadTransactions("TP");
                 pnDetailOut.BackgroundImage = imShow.Images[1];
             }
             else
             {
-                LoadMessages("");
+                LoadTransactions("");
                 pnDetailOut.BackgroundImage = imShow.Images[0];
             }
-            // The flag flips even when LoadMessages finds no rows.
+            // The flag flips even when LoadTransactions finds no rows.
             m_stp = !m_stp;
         }
 
@@ -488,7 +488,7 @@ namespace SelteRio
         {
             // 7: VPTP, 8: PHONE, 9: CODE
             string param = lvTransaction.SelectedItems[0].SubItems[7].Text;
-            string num = lvTransaction.SelectedItems[0].SubItems[8].Text;
+            string phone = lvTransaction.SelectedItems[0].SubItems[8].Text;
             string code = lvTransaction.SelectedItems[0].SubItems[9].Text;
             string idProd = lvTransaction.SelectedItems[0].SubItems[10].Text;
 
@@ -501,7 +501,7 @@ namespace SelteRio
             if (action.Equals("pay"))
             {
                 // "pay" passes the parameter code and "repeat" passes an empty one.
-                m_main.RetrieveRechargeViews(idProd, num, param);
+                m_main.RetrieveRechargeViews(idProd, phone, param);
             }
             else if (action.Equals("print"))
             {
@@ -509,13 +509,13 @@ namespace SelteRio
             }
             else if (action.Equals("repeat"))
             {
-                m_main.RetrieveRechargeViews(idProd, num, "");
+                m_main.RetrieveRechargeViews(idProd, phone, "");
             }
             else if (action.Equals("async"))
             {
                 // CRP0 products are repeated through the recharge views, not verified.
                 if (idProd.StartsWith("CRP0"))
-                    m_main.RetrieveRechargeViews(idProd, num, "");
+                    m_main.RetrieveRechargeViews(idProd, phone, "");
                 else
                     m_main.CallAsyncVerify(code, param);
             }
