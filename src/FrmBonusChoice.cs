@@ -41,13 +41,13 @@ namespace SelteRio
         }
         private void btOK_Click(object sender, EventArgs e)
         {
-            string a = txAmount.Text.Trim(), b = txBonus.Text.Trim();
-            if (!IsAmount(a) || !IsAmount(b))
+            string amount = txAmount.Text.Trim(), bonus = txBonus.Text.Trim();
+            if (!IsAmount(amount) || !IsAmount(bonus))
             {
                 MessageBox.Show("Inserire importo e bonus validi", "Attenzione");
                 return;
             }
-            m_returned = cbMonth.Text + ";" + a.Replace('.', ',') + ";" + b.Replace('.', ',');
+            m_returned = cbMonth.Text + ";" + amount.Replace('.', ',') + ";" + bonus.Replace('.', ',');
             this.DialogResult = DialogResult.OK;
         }
         private void btExit_Click(object sender, EventArgs e)

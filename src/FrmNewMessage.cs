@@ -46,20 +46,20 @@ namespace SelteRio
         }
         private void btOK_Click(object sender, EventArgs e)
         {
-            string t = txSubject.Text.Trim(), x = txText.Text.Replace("\r", "").Replace("\n", " ").Trim();
-            if (t.Equals("") || x.Equals(""))
+            string title = txSubject.Text.Trim(), text = txText.Text.Replace("\r", "").Replace("\n", " ").Trim();
+            if (title.Equals("") || text.Equals(""))
             {
                 MessageBox.Show("Inserire titolo e testo del messaggio", "Attenzione");
                 return;
             }
-            if ((t + x).IndexOfAny(new char[] { '#', ';' }) >= 0)
+            if ((title + text).IndexOfAny(new char[] { '#', ';' }) >= 0)
             {
                 MessageBox.Show("I caratteri # e ; non sono ammessi", "Attenzione");
                 return;
             }
             int level = 1;
             for (int i = 0; i < rbLevels.Length; i++) if (rbLevels[i].Checked) level = i + 1;
-            m_returned = level + "#" + t + "#" + x;
+            m_returned = level + "#" + title + "#" + text;
             this.DialogResult = DialogResult.OK;
         }
         private void btExit_Click(object sender, EventArgs e)

@@ -56,28 +56,28 @@ namespace SelteRio
             string[] u = null, d = null;
             foreach (string rec in res.Replace("\\'", "'").Split(new string[] { "|s3p@|" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] ud = rec.Split(new string[] { "|s3p|" }, StringSplitOptions.None);
-                string[] uu = ud[0].Split('#');
-                if (u == null || uu[0].Equals(m_main.m_username, StringComparison.OrdinalIgnoreCase))
+                string[] parts = rec.Split(new string[] { "|s3p|" }, StringSplitOptions.None);
+                string[] userFields = parts[0].Split('#');
+                if (u == null || userFields[0].Equals(m_main.m_username, StringComparison.OrdinalIgnoreCase))
                 {
-                    u = uu;
-                    d = ud.Length > 1 ? ud[1].Split('#') : new string[0];
+                    u = userFields;
+                    d = parts.Length > 1 ? parts[1].Split('#') : new string[0];
                 }
             }
             if (u == null) return;
 
-            lbData.Text = "Username:  " + F(u, 0) + "\n"
-                        + "Rag. Sociale:  " + F(d, 1) + "\n"
-                        + "Citta':  " + F(d, 6) + " (" + F(d, 7) + ")\n"
-                        + "Rappresentante:  " + (F(d, 9) + " " + F(d, 10)).Trim() + "\n"
-                        + "Stato:  " + (F(u, 3).Equals("Y") ? "Abilitato" : "Disabilitato") + "\n"
-                        + "Creato il:  " + F(u, 4) + "\n"
-                        + "Ultimo Accesso:  " + F(u, 5);
+            lbData.Text = "Username:  " + Field(u, 0) + "\n"
+                        + "Rag. Sociale:  " + Field(d, 1) + "\n"
+                        + "Citta':  " + Field(d, 6) + " (" + Field(d, 7) + ")\n"
+                        + "Rappresentante:  " + (Field(d, 9) + " " + Field(d, 10)).Trim() + "\n"
+                        + "Stato:  " + (Field(u, 3).Equals("Y") ? "Abilitato" : "Disabilitato") + "\n"
+                        + "Creato il:  " + Field(u, 4) + "\n"
+                        + "Ultimo Accesso:  " + Field(u, 5);
         }
 
-        private static string F(string[] a, int i)
+        private static string Field(string[] fields, int i)
         {
-            return i < a.Length ? a[i] : "";
+            return i < fields.Length ? fields[i] : "";
         }
 
         /// <summary>
